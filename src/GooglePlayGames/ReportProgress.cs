@@ -1,0 +1,8 @@
+using System;
+namespace GooglePlayGames
+{
+	/// <summary>
+	/// Completion is reported through callback's bool rather than a return value.
+	/// </summary>
+	internal delegate void ReportProgress(string id, double progress, Action<bool> callback);
+}

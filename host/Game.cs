@@ -1,0 +1,238 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Object = UnityEngine.Object;
+
+namespace Host
+{
+    /// <summary>
+    /// Unity's part for this game: the scenes, the Android activity, and the player's taps, drags and waits.
+    /// The typed commands and the tests both go through it.
+    /// </summary>
+    public class Game
+    {
+        readonly Queue<Action> fromActivity = new Queue<Action>();
+        public TextWriter Out = Console.Out;
+        /// <summary>Every call the game made on the Android activity, in order.</summary>
+        public readonly List<string> ActivityCalls = new List<string>();
+
+        public Game(string dataFolder)
+        {
+            Engine.Reset();
+            Application.persistentDataPath = dataFolder;
+            UnityEngine.Random.InitState(1);
+            Scenes.RegisterAll();
+            AndroidJavaObject.activity = Activity;
+        }
+
+        /// <summary>Starts the game in build scene 0 and lets it settle.</summary>
+        public Game Start()
+        {
+            Engine.LoadNow(0);
+            Wait(3f);
+            return this;
+        }
+
+        /// <summary>
+        /// The Android activity: it answers the start ("UnityPokrenut") with UpaliIgru("pali") and a rewarded
+        /// video as watched, as the real activity does; a purchase is never answered. Every call is printed.
+        /// Answers reach the game in the next frame, as UnitySendMessage does.
+        /// </summary>
+        void Activity(string method, object[] args)
+        {
+            string call = $"{method}({string.Join(", ", args)})";
+            ActivityCalls.Add(call);
+            Out.WriteLine("Android: " + call);
+            string arg = args.Length > 0 ? Convert.ToString(args[0], CultureInfo.InvariantCulture) : "";
+            if (method == "RazneFunkcije" && arg == "UnityPokrenut") Answer("Komunikacija", "UpaliIgru", "pali");
+            else if (method == "PustiVideoReklame") Answer("Komunikacija", "OdgledaoVideoReklame", "aaa");
+        }
+
+        void Answer(string obj, string method, string arg) => fromActivity.Enqueue(() => GameObject.Find(obj)?.SendMessage(method, arg));
+
+        /// <summary>Runs frames for the given seconds of game time.</summary>
+        public void Wait(float seconds)
+        {
+            int n = Math.Max(1, (int)Math.Round(seconds / Engine.FrameStep));
+            for (int i = 0; i < n; i++) Frame();
+        }
+
+        void Frame()
+        {
+            while (fromActivity.Count > 0) fromActivity.Dequeue()();
+            Engine.Frame();
+        }
+
+        // ---------- the player's touches ----------
+        /// <summary>The active object of that name that the player can touch (one with a collider first).</summary>
+        public GameObject Find(string name)
+        {
+            var found = Engine.Objects().Where(o => o.name == name && o.activeInHierarchy).ToList();
+            return found.FirstOrDefault(o => o.GetComponent<Collider>() != null) ?? found.FirstOrDefault();
+        }
+
+        /// <summary>Where an object is on the screen: through the camera that sees its layer.</summary>
+        public static Vector3 ScreenPoint(GameObject go)
+        {
+            Camera cam = Object.FindObjectsOfType<Camera>().FirstOrDefault(c => c.enabled && c.Sees(go.layer));
+            return cam != null ? cam.WorldToScreenPoint(go.transform.position) : new Vector3(Screen.width / 2f, Screen.height / 2f, 0);
+        }
+
+        GameObject Target(string name)
+        {
+            GameObject go = Find(name);
+            if (go == null) Out.WriteLine($"error: nothing named '{name}' is on the screen");
+            return go;
+        }
+
+        public bool Tap(string name) => Hold(name, 0f);
+
+        public bool Hold(string name, float seconds)
+        {
+            GameObject go = Target(name);
+            if (go == null) return false;
+            Input.MovePointer(ScreenPoint(go), go);
+            Input.Press();
+            Frame();
+            if (seconds > 0) Wait(seconds);
+            Input.MovePointer(ScreenPoint(go), go);
+            Input.Release();
+            Frame();
+            Wait(0.5f);
+            return true;
+        }
+
+        /// <summary>Press on one object, move the finger over a few frames, release on the other.</summary>
+        public bool Drag(string from, string to)
+        {
+            GameObject a = Target(from), b = Target(to);
+            if (a == null || b == null) return false;
+            Vector3 p0 = ScreenPoint(a), p1 = ScreenPoint(b);
+            Input.MovePointer(p0, a);
+            Input.Press();
+            Frame();
+            const int steps = 15;
+            for (int i = 1; i <= steps; i++)
+            {
+                Input.MovePointer(Vector3.Lerp(p0, p1, i / (float)steps), i == steps ? b : a);
+                Frame();
+            }
+            Input.Release();
+            Frame();
+            Wait(0.5f);
+            return true;
+        }
+
+        /// <summary>A swipe over empty space from the middle of the screen.</summary>
+        public bool Swipe(string direction)
+        {
+            var dirs = new Dictionary<string, Vector3> { ["left"] = Vector3.left, ["right"] = Vector3.right, ["up"] = Vector3.up, ["down"] = Vector3.down };
+            if (!dirs.TryGetValue(direction, out Vector3 d)) { Out.WriteLine("error: swipe left|right|up|down"); return false; }
+            Vector3 p0 = new Vector3(Screen.width / 2f, Screen.height / 2f, 0);
+            Input.MovePointer(p0, null);
+            Input.Press();
+            Frame();
+            for (int i = 1; i <= 6; i++) { Input.MovePointer(p0 + d * (50f * i), null); Frame(); }
+            Input.Release();
+            Frame();
+            Wait(0.5f);
+            return true;
+        }
+
+        public bool Key(string key)
+        {
+            if (!Enum.TryParse(key, true, out KeyCode k)) { Out.WriteLine($"error: unknown key '{key}'"); return false; }
+            Input.PressKey(k);
+            Frame();
+            Input.ReleaseKey(k);
+            Frame();
+            Wait(0.5f);
+            return true;
+        }
+
+        public void Type(string text)
+        {
+            TouchScreenKeyboard.Type(text);
+            Wait(0.5f);
+        }
+
+        // ---------- what the player sees ----------
+        public void Show()
+        {
+            Out.WriteLine($"scene {Application.loadedLevel} {Application.loadedLevelName}".TrimEnd());
+            foreach (GameObject root in Engine.Objects().Where(o => o.transform.parent == null && o.activeInHierarchy))
+                foreach (GameObject screen in root.transform.Cast<Transform>().Select(t => t.gameObject).Prepend(root))
+                {
+                    if (!screen.activeInHierarchy || (screen != root && screen.GetComponent<MonoBehaviour>() == null)) continue;
+                    var buttons = screen.GetComponentsInChildren<Collider>().Select(c => c.gameObject)
+                        .Where(g => g.transform.parent == screen.transform || g == screen).Select(g => g.name).ToList();
+                    var texts = screen.GetComponentsInChildren<TextMesh>().Where(t => t.text != "" && Owner(t.gameObject) == screen)
+                        .Select(t => $"{t.name}=\"{t.text}\"").ToList();
+                    if (screen != root && buttons.Count == 0 && texts.Count == 0) continue;
+                    Out.WriteLine($"  {Path(screen)}: {string.Join(" ", buttons)}");
+                    if (texts.Count > 0) Out.WriteLine($"    texts: {string.Join(" ", texts)}");
+                }
+            foreach (Animator a in Object.FindObjectsOfType<Animator>().Where(a => a.state != "" || a.Parameters.Any(p => !(p.Key == "dugmePritisnuto"))))
+                if (a.GetComponent<Collider>() == null)
+                    Out.WriteLine($"  animator {a.name}: state {a.state} {string.Join(" ", a.Parameters.Select(p => $"{p.Key}={p.Value}"))}".TrimEnd());
+            Out.WriteLine($"  coins {CoinsKontroler.brojKoina} (saved {PlayerPrefs.GetInt("brojKoina", 500)}), level {PlayerPrefs.GetInt("TrenutniLevel", 1)}");
+            Needs();
+        }
+
+        /// <summary>The pet's needs as the energy controller keeps them.</summary>
+        void Needs()
+        {
+            KontrolaEnergija e = Object.FindObjectOfType<KontrolaEnergija>();
+            if (e == null) return;
+            var fields = typeof(KontrolaEnergija).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Instance)
+                .Where(f => f.FieldType == typeof(float) && f.Name.StartsWith("energija", StringComparison.OrdinalIgnoreCase));
+            Out.WriteLine("  needs " + string.Join(" ", fields.Select(f => $"{f.Name}={Convert.ToSingle(f.GetValue(f.IsStatic ? null : e)):0.##}")));
+        }
+
+        static GameObject Owner(GameObject go)
+        {
+            for (Transform t = go.transform.parent; t != null; t = t.parent)
+                if (t.GetComponent<MonoBehaviour>() != null || t.parent == null) return t.gameObject;
+            return go;
+        }
+
+        static string Path(GameObject go) => go.transform.parent == null ? go.name : Path(go.transform.parent.gameObject) + "/" + go.name;
+
+        public void Prefs()
+        {
+            foreach (var p in PlayerPrefs.All()) Out.WriteLine($"  {p.Key} = {Convert.ToString(p.Value, CultureInfo.InvariantCulture)}");
+        }
+
+        public void Quit()
+        {
+            Engine.Quit();
+        }
+
+        /// <summary>One typed command; false when the run should end.</summary>
+        public bool Command(string line)
+        {
+            string[] w = line.Trim().Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
+            if (w.Length == 0 || w[0].StartsWith("#")) return true;
+            string rest = w.Length > 1 ? w[1].Trim() : "";
+            string[] two = rest.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+            switch (w[0])
+            {
+                case "tap": Tap(rest); break;
+                case "hold" when two.Length == 2 && float.TryParse(two[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float s): Hold(two[0], s); break;
+                case "drag" when two.Length == 2: Drag(two[0], two[1]); break;
+                case "swipe": Swipe(rest); break;
+                case "key": Key(rest); break;
+                case "type": Type(rest); break;
+                case "wait" when float.TryParse(rest, NumberStyles.Float, CultureInfo.InvariantCulture, out float t): Wait(t); break;
+                case "show": Show(); break;
+                case "prefs": Prefs(); break;
+                case "quit": Quit(); return false;
+                default: Out.WriteLine($"error: unknown command '{line.Trim()}' (tap, hold, drag, swipe, key, type, wait, show, prefs, quit)"); break;
+            }
+            return !Application.quitRequested;
+        }
+    }
+}

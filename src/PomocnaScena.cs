@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Scene 13, between two scenes: loads the scene the loaders set in kojuScenuDaUcita.
+/// </summary>
+public class PomocnaScena : MonoBehaviour
+{
+    public static int kojuScenuDaUcita = 1;
+}

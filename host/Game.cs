@@ -162,39 +162,37 @@ namespace Host
         // ---------- what the player sees ----------
         public void Show()
         {
-            Out.WriteLine($"scene {Application.loadedLevel} {Application.loadedLevelName}".TrimEnd());
-            foreach (GameObject root in Engine.Objects().Where(o => o.transform.parent == null && o.activeInHierarchy))
-                foreach (GameObject screen in root.transform.Cast<Transform>().Select(t => t.gameObject).Prepend(root))
-                {
-                    if (!screen.activeInHierarchy || (screen != root && screen.GetComponent<MonoBehaviour>() == null)) continue;
-                    var buttons = screen.GetComponentsInChildren<Collider>().Select(c => c.gameObject)
-                        .Where(g => g.transform.parent == screen.transform || g == screen).Select(g => g.name).ToList();
-                    var texts = screen.GetComponentsInChildren<TextMesh>().Where(t => t.text != "" && Owner(t.gameObject) == screen)
-                        .Select(t => $"{t.name}=\"{t.text}\"").ToList();
-                    if (screen != root && buttons.Count == 0 && texts.Count == 0) continue;
-                    Out.WriteLine($"  {Path(screen)}: {string.Join(" ", buttons)}");
-                    if (texts.Count > 0) Out.WriteLine($"    texts: {string.Join(" ", texts)}");
-                }
-            foreach (Animator a in Object.FindObjectsOfType<Animator>().Where(a => a.state != "" || a.Parameters.Any(p => !(p.Key == "dugmePritisnuto"))))
-                if (a.GetComponent<Collider>() == null)
-                    Out.WriteLine($"  animator {a.name}: state {a.state} {string.Join(" ", a.Parameters.Select(p => $"{p.Key}={p.Value}"))}".TrimEnd());
+            Out.WriteLine($"scene {Application.loadedLevel} {Application.loadedLevelName}");
+            foreach (GameObject screen in Engine.Objects().Where(o => o.activeInHierarchy && (o.transform.parent == null || o.GetComponent<MonoBehaviour>() != null)))
+            {
+                var buttons = screen.GetComponentsInChildren<Collider>().Select(c => c.gameObject).Where(g => Owner(g) == screen).Select(g => g.name).ToList();
+                var texts = screen.GetComponentsInChildren<TextMesh>().Where(t => t.text != "" && Owner(t.gameObject) == screen)
+                    .Select(t => $"{t.name}=\"{t.text}\"").ToList();
+                if (buttons.Count == 0 && texts.Count == 0) continue;
+                Out.WriteLine($"  {Path(screen)}: {string.Join(" ", buttons)}");
+                if (texts.Count > 0) Out.WriteLine($"    texts: {string.Join(" ", texts)}");
+            }
+            foreach (Animator a in Object.FindObjectsOfType<Animator>().Where(a => a.GetComponent<Collider>() == null && (a.state != "" || a.Parameters.Any())))
+                Out.WriteLine($"  animator {a.name}: {a.state} {string.Join(" ", a.Parameters.Select(p => $"{p.Key}={p.Value}"))}".TrimEnd());
             Out.WriteLine($"  coins {CoinsKontroler.brojKoina} (saved {PlayerPrefs.GetInt("brojKoina", 500)}), level {PlayerPrefs.GetInt("TrenutniLevel", 1)}");
             Needs();
         }
 
-        /// <summary>The pet's needs as the energy controller keeps them.</summary>
+        /// <summary>The pet's needs as the energy controller keeps them: its energy fields and the states that are on.</summary>
         void Needs()
         {
             KontrolaEnergija e = Object.FindObjectOfType<KontrolaEnergija>();
             if (e == null) return;
-            var fields = typeof(KontrolaEnergija).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Instance)
-                .Where(f => f.FieldType == typeof(float) && f.Name.StartsWith("energija", StringComparison.OrdinalIgnoreCase));
-            Out.WriteLine("  needs " + string.Join(" ", fields.Select(f => $"{f.Name}={Convert.ToSingle(f.GetValue(f.IsStatic ? null : e)):0.##}")));
+            var all = typeof(KontrolaEnergija).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Instance);
+            var levels = all.Where(f => f.FieldType == typeof(int) && !f.IsStatic && f.Name.StartsWith("energija")).Select(f => $"{f.Name.Substring(8)}={f.GetValue(e)}");
+            var states = all.Where(f => f.FieldType == typeof(bool) && f.IsStatic && f.IsPublic && (bool)f.GetValue(null)).Select(f => f.Name);
+            Out.WriteLine($"  needs {string.Join(" ", levels)}; {string.Join(" ", states)}".TrimEnd(' ', ';'));
         }
 
+        /// <summary>The nearest object above (or this one) that holds a script, else the root: the screen a thing belongs to.</summary>
         static GameObject Owner(GameObject go)
         {
-            for (Transform t = go.transform.parent; t != null; t = t.parent)
+            for (Transform t = go.transform; t != null; t = t.parent)
                 if (t.GetComponent<MonoBehaviour>() != null || t.parent == null) return t.gameObject;
             return go;
         }

@@ -52,7 +52,7 @@ namespace Host
         }
 
         /// <summary>The main camera sees every layer but the HUD's; the HUD camera only the HUD.</summary>
-        public static (Camera main, Camera hud) Cameras(string mainName = "Main Camera", string hudName = "HudCamera")
+        public static (Camera main, Camera hud) Cameras(string mainName = "MainCamera", string hudName = "HudCamera")
         {
             Camera main = Obj(mainName).AddComponent<Camera>();
             main.tag = "MainCamera";

@@ -18,6 +18,9 @@ namespace Host
     /// </summary>
     public static class Wiring
     {
+        /// <summary>Objects the helper made itself: their engine components are no scene's "one of that type".</summary>
+        static readonly HashSet<GameObject> made = new HashSet<GameObject>();
+
         public static void Fill()
         {
             var done = new HashSet<MonoBehaviour>();
@@ -43,27 +46,39 @@ namespace Host
         /// <summary>The scene object of that name, active or not.</summary>
         public static GameObject Named(string name) => Engine.Objects().FirstOrDefault(o => o.name == name);
 
-        static object ValueFor(MonoBehaviour script, string name, Type type)
+        static GameObject Made(string name, MonoBehaviour owner)
+        {
+            GameObject go = Kit.Obj(name, owner.gameObject);
+            made.Add(go);
+            return go;
+        }
+
+        static object ValueFor(MonoBehaviour owner, string name, Type type)
         {
             if (type == typeof(string)) return "";
             if (type.IsArray) return System.Array.CreateInstance(type.GetElementType(), 0);
             if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(type);
-            if (type == typeof(GameObject)) return Named(name) ?? Kit.Obj(name, script.gameObject);
-            if (type == typeof(Transform)) return (Named(name) ?? Kit.Obj(name, script.gameObject)).transform;
+            if (type == typeof(GameObject)) return Named(name) ?? Made(name, owner);
+            if (type == typeof(Transform)) return (Named(name) ?? Made(name, owner)).transform;
+            if (type == typeof(Camera) && Named(name)?.GetComponent<Camera>() == null)
+                name = name.IndexOf("hud", StringComparison.OrdinalIgnoreCase) >= 0 ? "HudCamera" : "MainCamera";
             if (typeof(Component).IsAssignableFrom(type) && !type.IsAbstract)
             {
                 GameObject named = Named(name);
                 Component c = named?.GetComponent(type);
                 if (c != null) return c;
-                Component[] all = Engine.Objects().SelectMany(o => o.GetComponents<Component>()).Where(type.IsInstanceOfType).ToArray();
+                bool script = typeof(MonoBehaviour).IsAssignableFrom(type);
+                Component[] all = Engine.Objects().Where(o => script || !made.Contains(o))
+                    .SelectMany(o => o.GetComponents<Component>()).Where(type.IsInstanceOfType).ToArray();
                 if (all.Length == 1) return all[0];
-                return Kit.Obj(name, script.gameObject).AddComponent(type);
+                return Made(name, owner).AddComponent(type);
             }
             if (type == typeof(Material)) return new Material((Shader)null) { name = name };
             if (type == typeof(Texture2D) || type == typeof(Texture)) return new Texture2D(2, 2) { name = name };
             if (type == typeof(AudioClip)) return AudioClip.Create(name, 44100, 1, 44100, false);
             if (type == typeof(Font)) return new Font { name = name };
             if (type == typeof(Gradient)) return new Gradient();
+            if (type.IsClass && type.IsSerializable && type.GetConstructor(Type.EmptyTypes) != null) return Activator.CreateInstance(type);
             return null;
         }
 

@@ -6,9 +6,14 @@ using UnityEngine;
 public class GPlaySkripta : MonoBehaviour
 {
     /// <summary>
-    /// Rooms save their state on disable only while this is set.
+    /// Rooms save their state on disable only while this is set: while the main scene (1) is loaded.
     /// </summary>
     public static bool mozeDisable = false;
+
+    void OnLevelWasLoaded(int level)
+    {
+        mozeDisable = level == 1;
+    }
 
     public void PodesiProgress(int kolicina, int redBrojAch)
     {

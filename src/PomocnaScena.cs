@@ -6,4 +6,9 @@ using UnityEngine;
 public class PomocnaScena : MonoBehaviour
 {
     public static int kojuScenuDaUcita = 1;
+
+    void Start()
+    {
+        Application.LoadLevel(kojuScenuDaUcita);
+    }
 }

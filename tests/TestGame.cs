@@ -18,5 +18,13 @@ namespace Tests
         }
 
         public static Game New(string data = null) => new Game(data ?? NewDataFolder()) { Out = TextWriter.Null };
+
+        /// <summary>A later run (the intro was shown once before): the start leads to the main scene.</summary>
+        public static Game Main()
+        {
+            Game game = New();
+            UnityEngine.PlayerPrefs.SetString("PokazaoNekadIntro", "asd");
+            return game.Start();
+        }
     }
 }

@@ -8,6 +8,7 @@ namespace Host
         public static void RegisterAll()
         {
             Engine.RegisterScene(0, "0.Start", Start);
+            Engine.RegisterScene(1, "1.Glavna", Glavna);
             Engine.RegisterScene(2, "2.Smash", () => { });
             Engine.RegisterScene(4, "4.IksOks", () => { });
             Engine.RegisterScene(5, "5.Spikes", () => { });

@@ -206,7 +206,7 @@ namespace UnityEngine
         public static void Log(object message) => Write(message, LogType.Log);
         public static void LogWarning(object message) => Write(message, LogType.Warning);
         public static void LogError(object message) => Write(message, LogType.Error);
-        public static void LogException(Exception e) => Write(e, LogType.Exception);
+        public static void LogException(Exception e) => Write(e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace, LogType.Exception);
         public static void DrawRay(Vector3 start, Vector3 dir) { }
         public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
         static void Write(object message, LogType type)

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 
@@ -18,6 +19,15 @@ namespace Host
         public GameObject Room(ime_sobe r) => Rooms2D[(int)r];
         public GameObject Screen(ekran e) => Screens[(int)e];
         public GameObject Dialog(DijalogKoji d) => Dialogs[(int)d];
+
+        /// <summary>The scene's localised texts (Spisak_Tekstova.tekstovi): a TextMesh and its position in Interfejs/&lt;jezik&gt;.xml.</summary>
+        public readonly List<Spisak_Tekstova.Tekstovi> Texts = new List<Spisak_Tekstova.Tekstovi>();
+        public GameObject Tekst(string name, GameObject parent, int xmlIndex)
+        {
+            GameObject t = Kit.Text(name, parent);
+            Texts.Add(new Spisak_Tekstova.Tekstovi { transform_teksta = t.transform, redni_broj_u_xml_u = xmlIndex, opis_teksta = name });
+            return t;
+        }
     }
 
     public static partial class Scenes
@@ -81,7 +91,7 @@ namespace Host
             anim.niz_animacija = Enumerable.Range(0, 60).Select(i => new KontrolaAnimacija.Animacija { ime_animacije = "anim" + i, brojka_animacije = i, duzina_animacije = 2f }).ToArray();
             m.Zvuci = Kit.Script<KontrolaZvuka>("Zvuci");
             Wiring.Array(m.Zvuci.GetComponent<KontrolaZvuka>(), "Zvuci", Wiring.Numbered("Zvuk", 99));
-            Kit.Script<Spisak_Tekstova>("Spisak_Tekstova");
+            var spisak = Kit.Obj("Spisak_Tekstova").AddComponent<Spisak_Tekstova>();
             Kit.Script<xmlParser>("xmlParser");
             Kit.Script<AchCounter>("brojacAchivement");
             Kit.Script<EveryPlayKontrola>("EveryPlayKontrola");
@@ -102,6 +112,7 @@ namespace Host
             Settings(m);
             Decoration(m);
 
+            spisak.tekstovi = m.Texts.ToArray();
             Wiring.Fill();
         }
     }

@@ -1,18 +1,29 @@
 using UnityEngine;
 
 /// <summary>
-/// The dress-up room (8ChangeDressUpSoba2dVelika/Mala).
+/// The dress-up room (room 8: 8ChangeDressUpSoba2dVelika for the big pet, 8ChangeDressUpSoba2dMala for the small one).
 /// </summary>
 public class DressUpSoba : MonoBehaviour
 {
+    /// <summary>
+    /// Set when the clothes were changed; the rooms play the pet's reaction once and clear it.
+    /// </summary>
     public static bool promenioOdecu = false;
 
+    /// <summary>
+    /// The badge: clothes, eyes, glasses, hats and skins that the current level unlocked.
+    /// </summary>
     public int VratiBrojkuNotifikacijeDressUp()
     {
-        return 0;
+        return GameObject.Find("LevelKontroler").GetComponent<LevelKontroler>().BrojNovihItema(LevelKontroler.Ikonica.Skin,
+            LevelKontroler.Ikonica.Outfit, LevelKontroler.Ikonica.Oci, LevelKontroler.Ikonica.Naocare, LevelKontroler.Ikonica.Kape);
     }
 
+    /// <summary>
+    /// After the installed-apps check: the dress-up badge is counted again.
+    /// </summary>
     public void ProveriDeo()
     {
+        GameObject.Find("PozicijePandePoSobama").SendMessage("ProveriNotifikacijeDressUp");
     }
 }

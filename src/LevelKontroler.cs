@@ -1141,4 +1141,15 @@ public class LevelKontroler : MonoBehaviour {
 			}
 		}
 	}
+
+	/// <summary>
+	/// How many of the items that the current level unlocked are of the given kinds: the rooms' badges.
+	/// </summary>
+	public int BrojNovihItema(params Ikonica[] vrste){
+		if(level<1 || level>nizItema.Length){
+			return 0;
+		}
+		LevelItem item=nizItema[level-1];
+		return (Array.IndexOf(vrste,item.icon1)>=0 ? 1 : 0)+(Array.IndexOf(vrste,item.icon2)>=0 ? 1 : 0);
+	}
 }

@@ -67,7 +67,7 @@ public class Frizider7Potions : MonoBehaviour
             // check Find returns null and the call throws.
             if (GameObject.Find("Komunikacija") != null)
             {
-                GameObject.Find("Komunikacija").SendMessage("LogujFlurryDogadjaj", "Kupio HealthPotion");
+                GameObject.Find("Komunikacija").SendMessage("LogujFlurryDogadjaj", "Kupio EnergyPotion");
             }
 			
 		break;
@@ -80,7 +80,7 @@ public class Frizider7Potions : MonoBehaviour
 		case 2:
             if (GameObject.Find("Komunikacija") != null)
             {
-                GameObject.Find("Komunikacija").SendMessage("LogujFlurryDogadjaj", "Kupio EnergyPotion");
+                GameObject.Find("Komunikacija").SendMessage("LogujFlurryDogadjaj", "Kupio HealthPotion");
             }
 		break;
 		case 3:

@@ -911,17 +911,17 @@ public class Komunikacija : MonoBehaviour
     public void ImaPonudaBee7(string arg)
     {
         ShopZaCoinsEkran.tryOtherGames = true;
-        if (GameObject.Find("12ShopZaCoinsEkran")!=null)
+        if (GameObject.Find("6ShopZaCoinsEkran")!=null)
         {
-            GameObject.Find("12ShopZaCoinsEkran").SendMessage("PodesiDugmicePosleProvere");
+            GameObject.Find("6ShopZaCoinsEkran").SendMessage("PodesiDugmicePosleProvere");
         }
     }
     public void NemaPonudaBee7(string arg)
     {
         ShopZaCoinsEkran.tryOtherGames = false;
-        if (GameObject.Find("12ShopZaCoinsEkran") != null)
+        if (GameObject.Find("6ShopZaCoinsEkran") != null)
         {
-            GameObject.Find("12ShopZaCoinsEkran").SendMessage("PodesiDugmicePosleProvere");
+            GameObject.Find("6ShopZaCoinsEkran").SendMessage("PodesiDugmicePosleProvere");
         }
     }
 

@@ -319,7 +319,7 @@ public class KuhinjaSoba : MonoBehaviour
                 kontrolaHrane.PojeoHranu( hranaJedna.name );
             }
             else
-            if(energije.VratiEnergijuKuhinja() < 100 && energije.VratiEnergijuKupatilo() > 10 ) {
+            if(energije.VratiEnergijuKuhinja() < 100 && energije.VratiEnergijuKupatilo() >= 10 && !KontrolaEnergija.bolestanJe ) {
                 PojeoHranuSaImenom(hranaJedna.name);
                 hranaJedna.position = pocetnaPozHrana;
                 animacije.JedeKrace();

@@ -17,8 +17,7 @@ public class ShopZaCoinsEkran : MonoBehaviour
     public Camera HudCamera;
     public GameObject tryOtherGamesDugme;
     public GameObject inviteDugme;
-    private string rez2dKamera;
-    string pom = string.Empty;
+    private string rez2dKamera = string.Empty;
 
     void OnEnable()
     {
@@ -29,32 +28,21 @@ public class ShopZaCoinsEkran : MonoBehaviour
     {
         if (Input.GetKeyUp(KeyCode.Escape))
         {
-            if (Komunikacija.Chartboost)
-            {
-                if (GameObject.Find("Komunikacija") != null)
-                {
-                    GameObject.Find("Komunikacija").SendMessage("SkloniChartboost");
-                }
-            }
-            else
-            {
-                Nazad();
-            }
+            Nazad();
         }
-
+        // A click counts when the press and the release hit the same button.
         if (Input.GetMouseButtonDown(0))
         {
             rez2dKamera = RaycastFunct2DCamera(Input.mousePosition);
-            AnimacijaDugmeta(rez2dKamera, 0);
+            AnimacijaDugmeta(true);
         }
         else if (Input.GetMouseButtonUp(0))
         {
-            string rezup = RaycastFunct2DCamera(Input.mousePosition);
-            if (rez2dKamera == rezup)
+            AnimacijaDugmeta(false);
+            if (RaycastFunct2DCamera(Input.mousePosition) == rez2dKamera)
             {
-                KlikNa2DObjekat(rezup);
+                KlikNa2DObjekat(rez2dKamera);
             }
-            AnimacijaDugmeta(rez2dKamera, 1);
         }
     }
 
@@ -115,33 +103,19 @@ public class ShopZaCoinsEkran : MonoBehaviour
         inviteDugme.SetActive(!PlayerPrefs.HasKey("Invite"));
     }
 
-    void AnimacijaDugmeta(string arg, int on)
+    void AnimacijaDugmeta(bool pritisnuto)
     {
-        if (on == 0)
+        GameObject dugme = GameObject.Find(rez2dKamera);
+        if (dugme != null && dugme.GetComponent<Animator>() != null)
         {
-            pom = arg;
-            if (GameObject.Find(pom) != null && GameObject.Find(pom).GetComponent<Animator>() != null)
-            {
-                GameObject.Find(pom).GetComponent<Animator>().SetBool("dugmePritisnuto", true);
-            }
-        }
-        else
-        {
-            if (GameObject.Find(pom) != null && GameObject.Find(pom).GetComponent<Animator>() != null)
-            {
-                GameObject.Find(pom).GetComponent<Animator>().SetBool("dugmePritisnuto", false);
-            }
+            dugme.GetComponent<Animator>().SetBool("dugmePritisnuto", pritisnuto);
         }
     }
 
     string RaycastFunct2DCamera(Vector3 tach)
     {
         RaycastHit hit;
-        Ray ray = HudCamera.ScreenPointToRay(tach + Vector3.forward * 4.71f);
-        if (Physics.Raycast(ray, out hit, 30))
-        {
-            return hit.transform.name;
-        }
-        return string.Empty;
+        bool pogodak = Physics.Raycast(HudCamera.ScreenPointToRay(tach), out hit, 30f);
+        return pogodak ? hit.transform.name : string.Empty;
     }
 }

@@ -112,9 +112,8 @@ public class SlikanjeSaKameru : MonoBehaviour {
 		
 		SlikaPrava.SetActive(true);
 		// Quad length from the camera aspect against a 5.3714 base, e.g. 720/1280 gives 3.02.
-		// Screen.height/Screen.width is integer division.
 		float @pom = (5.3714f*TeksturaKamera.height)/TeksturaKamera.width;
-		if (@pom/5.3714f < (Screen.height/Screen.width)){
+		if (@pom/5.3714f < ((float)Screen.height/Screen.width)){
 			@pom = 6.70f;
 		}
 		

@@ -236,6 +236,7 @@ public class SlushanjeMuzikeSoba : MonoBehaviour {
 	}
 
 	void StopirajPesmu(int song){
+		StopCoroutine("PustiSledecuPesmu");
 		animacije.PKMIdle ();
 		stopDugme.SetActive (false);
 		playDugme.SetActive (true);

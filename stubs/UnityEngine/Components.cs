@@ -31,9 +31,13 @@ namespace UnityEngine
         public void Play(string stateName, int layer, float normalizedTime) => state = stateName;
         public void CrossFade(string stateName, float duration) => state = stateName;
         public void Rebind() { parameters.Clear(); state = ""; }
-        public void StartPlayback() { }
-        public void StopPlayback() { }
+        /// <summary>Playback while StartPlayback holds the recorded pose; Offline once StopPlayback lets it play live.</summary>
+        public AnimatorRecorderMode recorderMode { get; private set; }
+        public void StartPlayback() { recorderMode = AnimatorRecorderMode.Playback; }
+        public void StopPlayback() { recorderMode = AnimatorRecorderMode.Offline; }
     }
+
+    public enum AnimatorRecorderMode { Offline = 0, Playback = 1, Record = 2 }
 
     public class AudioClip : Object
     {

@@ -59,9 +59,9 @@ namespace Host
             var svetla = Kit.Script<Muzika>(m.Rooms3D[(int)ime_sobe.MuzickaSoba]);
             svetla.dete1 = Kit.Obj("MuzikaSvetlo1", svetla.gameObject, false);
             svetla.dete2 = Kit.Obj("MuzikaSvetlo2", svetla.gameObject, false);
-            // The living room's music console icon: the one of the console chosen in the decor shop.
-            var konzola = Kit.Script<podesiMuzicku>("IkonicaMuzickeKonzole", m.Room(ime_sobe.Dnevna));
-            Wiring.Array(konzola.GetComponent<podesiMuzicku>(), "ikoniceMiniGamesDugme", Wiring.Numbered("MuzickaKonzolaIkonica", 3));
+            // The living room's music button shows the icon of the console chosen in the decor shop.
+            var konzola = Kit.Script<podesiMuzicku>(Wiring.Named("SlusanjeMuzDugme"));
+            Wiring.Array(konzola, "ikoniceMiniGamesDugme", Wiring.Numbered("MuzickaKonzolaIkonica", 3));
 
             // The piano: keys Nota1..Nota8, each with its note and its pressed and released art.
             GameObject klavir = m.Room(ime_sobe.KlavirSoba);

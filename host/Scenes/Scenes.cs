@@ -17,6 +17,7 @@ namespace Host
             Engine.RegisterScene(8, "8.Jump", () => { });
             Engine.RegisterScene(9, "9.Majmuni", () => { });
             Engine.RegisterScene(11, "11.Intro", Intro);
+            Engine.RegisterScene(12, "12.Tutorijal", Tutorial);
             Engine.RegisterScene(13, "13.Pomocna", Pomocna);
         }
     }

@@ -52,8 +52,7 @@ public class KupatiloSobaTut : MonoBehaviour {
 
         spustiZavesu = false;
         podigniZavesu = false;
-        // On first enable Start has not run yet, so pocPozZavesa is still zero here and the
-        // curtain is moved to the origin.
+        // pocPozZavesa is captured in Awake, which runs before the first enable.
         zavesa.position = pocPozZavesa;
         // Fixed lowered curtain target; its raised target is the position captured in Start.
         krajnjaPozZavesa = new Vector3(0.0f, -0.94f, -0.238f);
@@ -84,7 +83,7 @@ public class KupatiloSobaTut : MonoBehaviour {
         }
     }
   
-	void Start () { 
+	void Awake () { 
 		// Captured once, so the raised curtain position is wherever the curtain sits in the scene
 		// at start.
 		pocPozZavesa = zavesa.position;

@@ -267,8 +267,7 @@ public class LevelKontroler : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Poeni becomes 0 in memory, but 10 is saved, so a reload after a level-up starts the bar at
-	/// 10 points.
+	/// Poeni becomes 0, in memory and saved, so a reload after a level-up starts the bar empty too.
 	/// </summary>
 	public void PovecajLevel(){
 		Poeni=0;
@@ -291,7 +290,7 @@ public class LevelKontroler : MonoBehaviour {
 		sledeciNivoInfoEkranIza.text=(level+1).ToString();
 
 		PlayerPrefs.SetInt("TrenutniLevel",level);
-		PlayerPrefs.SetInt("TrenutniPoeni",10);
+		PlayerPrefs.SetInt("TrenutniPoeni",Poeni);
 		pomlevel=0;
 		OdnosTemp=0;
 		OdnosTempZeleno=0;
@@ -462,7 +461,7 @@ public class LevelKontroler : MonoBehaviour {
 			LevelUpEkranRasteTekst1.text=xml.VratiMiTekst(pom1A);
 			LevelUpEkranRasteTekst2.text=xml.VratiMiTekst(pom1B);
 			
-			if(kojiLevel<=maksimalniLevel){
+			if(kojiLevel<maksimalniLevel){
 				InfoEkranTekst1.text=xml.VratiMiTekst(pom2A);
 				InfoEkranTekst2.text=xml.VratiMiTekst(pom2B);
 			}
@@ -764,7 +763,7 @@ public class LevelKontroler : MonoBehaviour {
 			}
 		}
 		else{
-			// Without item data only the coin amount is shown. No coins are added in this branch.
+			// Without item data only the coin amount is shown, and added as on the other branch.
 			int pom3=0;
 			
 			pom3=20+5*(kojiLevel-2);
@@ -775,6 +774,8 @@ public class LevelKontroler : MonoBehaviour {
 			
 			NovacTekstRaste.text=pom3.ToString();
 			NovacTekstRasteSenka.text=pom3.ToString();
+			if(PovecajCoine)
+				CoinsKontroler.brojKoina+=pom3;
 		}
 	}
 
@@ -863,13 +864,14 @@ public class LevelKontroler : MonoBehaviour {
 		else{
 			pomlevel=Poeni/1200.0f;
 		}
-		// The 1.03 ceiling lets the lerped value pass 1, which is what triggers ProveriPoene. The
-		// bar only passes 1 once points reach the level's full amount.
+		// The 1.03 ceiling lets the lerped value pass 1. A lerp toward exactly 1 never passes it,
+		// so ProveriPoene fires just below 1, which the bar reaches only once points reach the
+		// level's full amount (1199 of 1200 stays under 0.9995).
 		pomlevel=Mathf.Clamp(pomlevel,0,1.03f);
 		// Eases the displayed fill 5% of the remaining gap per frame, so the speed depends on
 		// frame rate.
 		OdnosTemp=Mathf.Lerp(OdnosTemp,pomlevel, 0.05f);
-		if(OdnosTemp >1){
+		if(OdnosTemp >0.9995f){
 			ProveriPoene();
 		}
 		// While the bar is still catching up, the cube is shown and the glow animation starts.

@@ -30,6 +30,13 @@ namespace Host
             // One item entry per level up to maksimalniLevel, each at its level's place.
             lk.nizItema = Enumerable.Range(1, LevelKontroler.maksimalniLevel).Select(l => new LevelKontroler.LevelItem { level = l }).ToArray();
 
+            // The pet's growth stages: 0-2 the small model, 3-5 the big one, each a little larger.
+            var pozicije = GameObject.Find("PozicijePandePoSobama").GetComponent<PozicijePandePoSobama>();
+            pozicije.maliObjekat = m.PandaMala;
+            pozicije.velikiObjekat = m.PandaVelika;
+            pozicije.scaleObjekat = m.Model.transform;
+            pozicije.velicine = Enumerable.Range(0, 6).Select(i => Vector3.one * (0.8f + 0.1f * (i % 3))).ToArray();
+
             // Level up (14), level up past the items (12), level up while growing (16): each a LevelUpEkran.
             GameObject levelUp = m.Screen(ekran.LevelUp), novi = m.Screens[12], raste = m.Screens[16];
             m.Tekst("LevelUpNaslov", levelUp, 71);

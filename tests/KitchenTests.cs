@@ -30,7 +30,7 @@ namespace Tests
         public void FoodDraggedToTheMouthIsEatenAndANewOneComesOnThePlate()
         {
             Game game = Kuhinja();
-            int poeni = PlayerPrefs.GetInt("TrenutniPoeni");
+            int poeni = PlayerPrefs.GetInt("TrenutniPoeni", 10);
             Assert.True(game.Drag("HranaDrinks1", "pozicijaUsta"));
             Assert.Equal(55, Energije.VratiEnergijuKuhinja());
             Assert.Equal(40, Energije.VratiEnergijuKupatilo());

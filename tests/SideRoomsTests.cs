@@ -87,7 +87,7 @@ namespace Tests
             Game game = TestGame.Main();
             game.Tap("KlavirDugme");
             game.Wait(5f);
-            Animator pet = GameObject.Find("PandaVelika").GetComponent<Animator>();
+            Animator pet = Wiring.Named("PandaVelika").GetComponent<Animator>();
             Assert.Equal(AnimatorRecorderMode.Playback, pet.recorderMode);
             GameObject key = game.Find("Nota3");
             Input.MovePointer(Game.ScreenPoint(key), key);
@@ -163,6 +163,7 @@ namespace Tests
             game.Tap("Tutorijal");
             KontrolaModelaSlikanje kontrola = Object.FindObjectOfType<KontrolaModelaSlikanje>();
             GameObject telo = game.Find("3DModel");
+            float skala = kontrola.AvatarDete.localScale.x;
             Vector2 p = Game.ScreenPoint(telo);
             Input.MovePointer(p, telo);
             Input.Press();
@@ -171,7 +172,7 @@ namespace Tests
             game.Wait(0.01f);
             Input.SetExtraTouches(new Touch { fingerId = 1, position = p + new Vector2(100, 100), phase = TouchPhase.Moved });
             game.Wait(0.01f);
-            Assert.Equal(1.414f, kontrola.AvatarDete.localScale.x, 2);
+            Assert.Equal(1.414f, kontrola.AvatarDete.localScale.x / skala, 2);
             Assert.Equal(45f, kontrola.Avatar.rotation.eulerAngles.x, 1);
             Input.SetExtraTouches();
             Input.Release();

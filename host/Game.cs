@@ -159,6 +159,34 @@ namespace Host
             Wait(0.5f);
         }
 
+        /// <summary>Plays a 16-bit PCM WAV file into the stand-in microphone: the game hears it the next time it opens the microphone.</summary>
+        public bool Mic(string file)
+        {
+            byte[] b;
+            try { b = File.ReadAllBytes(file); }
+            catch (Exception e) when (e is IOException || e is UnauthorizedAccessException) { Out.WriteLine($"error: {e.Message}"); return false; }
+            int channels = 1, rate = 0, bits = 0;
+            for (int p = 12; p + 8 <= b.Length; )
+            {
+                string id = System.Text.Encoding.ASCII.GetString(b, p, 4);
+                int size = BitConverter.ToInt32(b, p + 4);
+                p += 8;
+                if (size < 0 || size > b.Length - p) size = b.Length - p;
+                if (id == "fmt " && size >= 16) (channels, rate, bits) = (BitConverter.ToInt16(b, p + 2), BitConverter.ToInt32(b, p + 4), BitConverter.ToInt16(b, p + 14));
+                else if (id == "data" && bits == 16 && channels > 0)
+                {
+                    var samples = new float[size / 2 / channels];
+                    for (int i = 0; i < samples.Length; i++) samples[i] = BitConverter.ToInt16(b, p + i * 2 * channels) / 32768f;
+                    (Microphone.input, Microphone.inputFrequency) = (samples, rate);
+                    Out.WriteLine($"mic: {file} ({samples.Length / (float)rate:0.0} s)");
+                    return true;
+                }
+                p += size + (size & 1);
+            }
+            Out.WriteLine($"error: '{file}' is not a 16-bit PCM WAV file");
+            return false;
+        }
+
         // ---------- what the player sees ----------
         public void Show()
         {
@@ -224,11 +252,12 @@ namespace Host
                 case "swipe": Swipe(rest); break;
                 case "key": Key(rest); break;
                 case "type": Type(rest); break;
+                case "mic": Mic(rest); break;
                 case "wait" when float.TryParse(rest, NumberStyles.Float, CultureInfo.InvariantCulture, out float t): Wait(t); break;
                 case "show": Show(); break;
                 case "prefs": Prefs(); break;
                 case "quit": Quit(); return false;
-                default: Out.WriteLine($"error: unknown command '{line.Trim()}' (tap, hold, drag, swipe, key, type, wait, show, prefs, quit)"); break;
+                default: Out.WriteLine($"error: unknown command '{line.Trim()}' (tap, hold, drag, swipe, key, type, mic, wait, show, prefs, quit)"); break;
             }
             return !Application.quitRequested;
         }

@@ -88,7 +88,7 @@ namespace Host
             var anim = Kit.Obj("KontrolaAnimacija").AddComponent<KontrolaAnimacija>();
             anim.avatarAnimator = m.Pet;
             anim.avatarAnimatorMali = m.PetMali;
-            anim.niz_animacija = Enumerable.Range(0, 60).Select(i => new KontrolaAnimacija.Animacija { ime_animacije = "anim" + i, brojka_animacije = i, duzina_animacije = 2f }).ToArray();
+            anim.niz_animacija = Enumerable.Range(0, 72).Select(i => new KontrolaAnimacija.Animacija { ime_animacije = "anim" + i, brojka_animacije = i, duzina_animacije = 2f }).ToArray();
             m.Zvuci = Kit.Script<KontrolaZvuka>("Zvuci");
             Wiring.Array(m.Zvuci.GetComponent<KontrolaZvuka>(), "Zvuci", Wiring.Numbered("Zvuk", 99));
             var spisak = Kit.Obj("Spisak_Tekstova").AddComponent<Spisak_Tekstova>();

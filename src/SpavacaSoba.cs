@@ -238,7 +238,7 @@ public class SpavacaSoba : MonoBehaviour {
 			Debug.Log("Spava");
 			if(energije.VratiEnergijuSpavaca() >= 100){
 				Debug.Log("naspavao se");
-				RenderSettings.ambientLight = Color.gray;
+				RenderSettings.ambientLight = Color.white;
 
 				spavaAvatar = false;
 				zvuci.ZaustaviLoop(36);

@@ -23,9 +23,9 @@ namespace Host
             var anim = Object.FindObjectOfType<KontrolaAnimacija>();
             Wiring.Array(anim, "bubbles", bubbles);
             // Falling asleep (46), the sleep loop (45) and the interrupted sleep (47) hold the pet until the
-            // room's own timers go on; the loop leaves the head and the lamp free to tap.
+            // room's own timers go on; the loop and the bedroom idles (69, 70) leave the head and the lamp free.
             foreach (int i in new[] { 45, 46, 47 }) anim.niz_animacija[i].vraca_se_u_idle = false;
-            anim.niz_animacija[45].blokirajKlik = false;
+            foreach (int i in new[] { 45, 69, 70 }) anim.niz_animacija[i].blokirajKlik = false;
 
             // Talking to the pet: the listening object that KontrolaAnimacija switches on, with its microphone.
             GameObject slusanje = Kit.Obj("objekatZaSlushanje", m.Model, false);

@@ -14,7 +14,7 @@ public class MicControlC : MonoBehaviour
     public AudioSource glas;
 
     public float pragGlasa = 0.02f;
-    public float vremeSlusanja = 4f;
+    public float vremeSlusanja = 1.5f;
     public float pauzaNaKraju = 0.5f;
     public int najduzeSnimanje = 6;
     public int frekvencija = 44100;

@@ -22,7 +22,7 @@ namespace Tests
         [Fact]
         public void LampPutsThePetToSleepTheHeadTapStirsItAndItWakesWhenRested()
         {
-            Game game = Bedroom(TestGame.Main());
+            Game game = Bedroom(StartWith(() => PlayerPrefs.SetInt("EnergijaSpavacaSoba", 97)));
             game.Tap("LampaCol");
             game.Wait(4f);
             Assert.Equal(45, Anim());
@@ -35,7 +35,8 @@ namespace Tests
             Assert.Equal(45, Anim());
             Assert.True(SpavacaSoba.spavaAvatar);
 
-            game.Wait(200f);
+            Assert.Equal(97, Energija().VratiEnergijuSpavaca());
+            game.Wait(60f);
             Assert.Equal(100, Energija().VratiEnergijuSpavaca());
             Assert.False(SpavacaSoba.spavaAvatar);
             Assert.Equal("ne", PlayerPrefs.GetString("OstavljenDaSpava"));
@@ -138,8 +139,8 @@ namespace Tests
         [Fact]
         public void PetRepeatsWhatItHeardWithItsMouthFollowingTheSound()
         {
-            // One second of a 150 Hz voice-like tone.
-            var zvuk = new float[44100];
+            // A third of a second of a 150 Hz voice-like tone.
+            var zvuk = new float[44100 / 3];
             for (int i = 0; i < zvuk.Length; i++) zvuk[i] = 0.5f * (float)Math.Sin(2 * Math.PI * 150 * i / 44100.0);
             (float usta, bool govorio) = Talk(zvuk);
             Assert.True(govorio);

@@ -39,6 +39,7 @@ namespace Host
         {
             GameObject go = Obj(name, parent);
             go.AddComponent<TextMesh>().text = text;
+            go.AddComponent<MeshRenderer>(); // a TextMesh always comes with its renderer in Unity
             return go;
         }
 

@@ -1,0 +1,123 @@
+using System.Globalization;
+using System.IO;
+using Host;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    public class SettingsTests
+    {
+        static KontrolaProtokaKrozEkrane Tok() => GameObject.Find("KontrolaProtokaKrozEkrane").GetComponent<KontrolaProtokaKrozEkrane>();
+        static bool Vidi(string ime) => GameObject.Find(ime) != null;
+        static string Tekst(string ime) => GameObject.Find(ime).GetComponent<TextMesh>().text;
+
+        [Fact]
+        public void SettingsButtonsOpenTheirScreensAndBack()
+        {
+            Game game = TestGame.Main();
+            var screens = new (string dugme, string ekran, string nazad)[] { ("LanguageDugme", "8JezikEkran", "xDugme"),
+                ("HowToPlayDugme", "7HowToEkran", "xDugmeHowToPlay"), ("LegalAndSupportDugme", "9LegalAndSupportEkran", "xDugmeLegalAndSupport"),
+                ("LoadGameDugme", "2LoadGameEkran", "xDugmeLoadGame"), ("SaveGameDugme", "1SaveGame", null), ("SubscribeDugme", "0SubscribeEkran", null) };
+            foreach (var s in screens)
+            {
+                Tok().UpaliSettings();
+                game.Wait(0.5f);
+                Assert.Equal("Settings", Tekst("SettingsNaslov"));
+                game.Tap(s.dugme);
+                Assert.True(Vidi(s.ekran), s.ekran);
+                Assert.False(Vidi("5SettingsEkran"));
+                if (s.nazad == null) continue;
+                game.Tap(s.nazad);
+                Assert.True(Vidi("5SettingsEkran"), s.nazad);
+            }
+            Tok().UpaliSettings();
+            game.Wait(0.5f);
+            game.Tap("xDugmeSettings");
+            Assert.False(Vidi("5SettingsEkran"));
+            Assert.True(Vidi("0.DnevnaSoba2D"));
+        }
+
+        [Fact]
+        public void LanguagePickChangesTheTextsAndIsKeptForTheNextStart()
+        {
+            string data = TestGame.NewDataFolder();
+            Game game = TestGame.New(data);
+            PlayerPrefs.SetString("PokazaoNekadIntro", "asd");
+            game.Start();
+            Tok().UpaliOdabirJezika();
+            game.Wait(0.5f);
+            game.Tap("JezikDugme1");
+            Assert.Equal("Choisissez une langue", Tekst("JezikNaslov"));
+            Assert.Equal("Abonnement 9", Wiring.Named("SubscribeTekst0").GetComponent<TextMesh>().text);
+            game.Quit();
+
+            game = TestGame.New(data).Start();
+            Tok().UpaliSettings();
+            game.Wait(0.5f);
+            Assert.Equal("Paramètres", Tekst("SettingsNaslov"));
+            Assert.Equal("Langue", Tekst("LanguageDugmeTekst"));
+        }
+
+        [Fact]
+        public void HelpLegalAndCreditsGoThroughTheBridgeAndBack()
+        {
+            Game game = TestGame.Main();
+            Tok().UpaliLeagalandSupport();
+            game.Wait(0.5f);
+            game.Tap("ContactDugme");
+            game.Tap("FAQDugme");
+            Assert.Contains("RazneFunkcije(MailUS, Engleski)", game.ActivityCalls);
+            Assert.Contains("OtvoriFAQ(en_US)", game.ActivityCalls);
+            game.Tap("CreditsDugme");
+            game.Tap("xDugmeCredits");
+            Assert.True(Vidi("9LegalAndSupportEkran"));
+
+            Tok().UpaliHowToPlay();
+            game.Wait(0.5f);
+            game.Tap("TutorijalDugme");
+            game.Wait(2f);
+            Assert.Equal(12, Application.loadedLevel);
+        }
+
+        [Fact]
+        public void LoadGameRestoresTheSavedProgress()
+        {
+            Game game = TestGame.Main();
+            File.WriteAllLines(Application.persistentDataPath + "/playerInfo1.dat", new[] { "int brojKoina 1234", "int TrenutniLevel 3", "string OstavljenDaSpava ne" });
+            Tok().UpaliLoadGameEkran();
+            game.Wait(0.5f);
+            Assert.False(Vidi("LoadDugme"));
+            // The cloud's answer that it has put the saves in place.
+            GameObject.Find("Komunikacija").SendMessage("SnimljeniSuFajloviSaClauda", "");
+            game.Tap("LoadDugme");
+            game.Tap("YesDugme");
+            game.Wait(2f);
+            Assert.Equal(1, Application.loadedLevel);
+            Assert.Equal(3, PlayerPrefs.GetInt("TrenutniLevel"));
+            Assert.Equal(1234, CoinsKontroler.brojKoina);
+        }
+
+        [Fact]
+        public void TheFullGamePurchaseStaysUnpaid()
+        {
+            Game game = TestGame.Main();
+            Tok().UpaliBuyFullGame();
+            game.Wait(0.5f);
+            game.Tap("BuyFullGameDugme");
+            Tok().UpaliSpecialOffer();
+            game.Wait(0.5f);
+            game.Tap("BuySpecialDugme");
+            game.Wait(3f);
+            Assert.Contains("KupiFullGame(inapp1)", game.ActivityCalls);
+            Assert.False(Komunikacija.kupljeno);
+            Assert.Equal(0, PlayerPrefs.GetInt("KupioIgru", 0));
+            Assert.False(Vidi("18PosleKupovineDijalog"));
+
+            GameObject.Find("Komunikacija").GetComponent<Komunikacija>().KupioInApp("");
+            game.Wait(1f);
+            Assert.True(Vidi("18PosleKupovineDijalog"));
+            Assert.Equal(1, PlayerPrefs.GetInt("KupioIgru"));
+        }
+    }
+}

@@ -48,7 +48,7 @@ public class Spisak_Tekstova : MonoBehaviour {
 
 	/// <summary>
 	/// Order matters: Promeni_Jezik_Po_Indeksu maps an index straight into this array, so
-	/// reordering it changes which language a saved index selects. It is not in the same order as
+	/// reordering it changes which language an index selects. It is not in the same order as
 	/// ImenaJezika.
 	/// </summary>
 	string[] jezici = new string[]{ "Engleski", "Francuski", "Spanski", "Ruski", "Portugalski", "Nemacki", "Arapski", "Holandski", "Turski", "Danski", "Italijanski", "Vijetnamski", "Malezijski", "Indonezanski", "Tajlandski", "Poljski", "Srpski", "Hrvatski", "Kineski","Norveski", "Farsi"};
@@ -66,7 +66,7 @@ public class Spisak_Tekstova : MonoBehaviour {
 		return;
 	}
 	public void Promeni_Jezik_Po_Indeksu(int indeks){
-		PlayerPrefs.SetInt ("setovan_indeks_jezik_a", indeks);
+		PlayerPrefs.SetString ("jezik", jezici[indeks]);
 		Promeni_Jezik (jezici[indeks]);
 	}
 	public void PromeniJezikECL(string ime_jezika){
@@ -92,7 +92,7 @@ public class Spisak_Tekstova : MonoBehaviour {
 	public string VratiVelicinu(){
 		int indeks = pozicije.trenutnaVelicina;
 		TextAsset xmlText;
-		string Jezik = PlayerPrefs.GetString ("jezik");
+		string Jezik = PlayerPrefs.GetString ("jezik", "Engleski");
 		xmlText = (TextAsset)Resources.Load ("Lokalizacija/Interfejs/" + Jezik);
 		XmlDocument xmlDoc = new XmlDocument ();
 		xmlDoc.LoadXml (xmlText.ToString ());
@@ -104,7 +104,7 @@ public class Spisak_Tekstova : MonoBehaviour {
 	public string VratiPrethodnuVelicinu(){
 		int indeks = pozicije.trenutnaVelicina;
 		TextAsset xmlText;
-		string Jezik = PlayerPrefs.GetString ("jezik");
+		string Jezik = PlayerPrefs.GetString ("jezik", "Engleski");
 		xmlText = (TextAsset)Resources.Load ("Lokalizacija/Interfejs/" + Jezik);
 		XmlDocument xmlDoc = new XmlDocument ();
 		xmlDoc.LoadXml (xmlText.ToString ());
@@ -115,7 +115,7 @@ public class Spisak_Tekstova : MonoBehaviour {
 
 	public string VratiMiTekst2(int index){
 		TextAsset xmlText;
-		string Jezik = PlayerPrefs.GetString ("jezik");
+		string Jezik = PlayerPrefs.GetString ("jezik", "Engleski");
 		xmlText = (TextAsset)Resources.Load ("Lokalizacija/Interfejs/" + Jezik);
 		XmlDocument xmlDoc = new XmlDocument ();
 		xmlDoc.LoadXml (xmlText.ToString ());

@@ -36,6 +36,11 @@ namespace Tests
             game.Tap("xDugmeSettings");
             Assert.False(Vidi("5SettingsEkran"));
             Assert.True(Vidi("0.DnevnaSoba2D"));
+            Tok().UpaliOdabirJezika();
+            game.Key("Escape");
+            Assert.True(Vidi("5SettingsEkran"));
+            game.Key("Escape");
+            Assert.True(Vidi("0.DnevnaSoba2D"));
         }
 
         [Fact]
@@ -91,6 +96,10 @@ namespace Tests
             // The cloud's answer that it has put the saves in place.
             GameObject.Find("Komunikacija").SendMessage("SnimljeniSuFajloviSaClauda", "");
             game.Tap("LoadDugme");
+            game.Tap("NoDugme");
+            Assert.False(Vidi("AreYouSureToLoad"));
+            Assert.Equal(500, CoinsKontroler.brojKoina);
+            game.Tap("LoadDugme");
             game.Tap("YesDugme");
             game.Wait(2f);
             Assert.Equal(1, Application.loadedLevel);
@@ -101,6 +110,7 @@ namespace Tests
         [Fact]
         public void TheFullGamePurchaseStaysUnpaid()
         {
+            Komunikacija.kupljeno = Komunikacija.prikaziSpecial = false;
             Game game = TestGame.Main();
             Tok().UpaliBuyFullGame();
             game.Wait(0.5f);
@@ -109,7 +119,7 @@ namespace Tests
             game.Wait(0.5f);
             game.Tap("BuySpecialDugme");
             game.Wait(3f);
-            Assert.Contains("KupiFullGame(inapp1)", game.ActivityCalls);
+            Assert.Equal(2, game.ActivityCalls.FindAll(c => c == "KupiFullGame(inapp1)").Count);
             Assert.False(Komunikacija.kupljeno);
             Assert.Equal(0, PlayerPrefs.GetInt("KupioIgru", 0));
             Assert.False(Vidi("18PosleKupovineDijalog"));
@@ -118,6 +128,53 @@ namespace Tests
             game.Wait(1f);
             Assert.True(Vidi("18PosleKupovineDijalog"));
             Assert.Equal(1, PlayerPrefs.GetInt("KupioIgru"));
+        }
+    
+        [Fact]
+        public void TheOtherDialogsOpenAndClose()
+        {
+            Game game = TestGame.Main();
+            var oblak = new (string odgovor, string dijalog)[] { ("UspesnoSnimljenoNaClaud", "5UspesnoSnimljenoDijalog"),
+                ("GreskaUSnimanju", "3GreskaUSnimanjuDijalog"), ("NijeDostupanClaud", "4ProveriNetDijalog") };
+            foreach (var o in oblak)
+            {
+                GameObject.Find("Komunikacija").SendMessage(o.odgovor, "");
+                game.Wait(0.5f);
+                Assert.True(Vidi(o.dijalog), o.dijalog);
+                game.Tap("OKDugme");
+                Assert.False(Vidi(o.dijalog));
+            }
+
+            Tok().UpaliInstallAppDijalog();
+            game.Wait(0.5f);
+            Assert.True(Vidi("GameToUnlock0"));
+            game.Tap("OkDugme");
+            Assert.Contains("OtvoriIgricu(10)", game.ActivityCalls);
+            Assert.False(Vidi("20InstallAppDijalog"));
+
+            Tok().UpaliTryThese();
+            game.Wait(0.5f);
+            GameObject.Find("7TryTheseDijalog").SendMessage("PodesiIkonice", "inini");
+            Assert.True(Vidi("IkonicaInstalirana0") && Vidi("IkonicaDownload1") && Vidi("IkonicaDownload5"));
+            Assert.False(Vidi("IkonicaDownload0"));
+            game.Tap("xDugmeTryThese");
+            Assert.False(Vidi("7TryTheseDijalog"));
+        }
+
+        [Fact]
+        public void ALanguageNotYetSavedReadsAsEnglishAndTheActivitysLanguageIsKept()
+        {
+            Game game = TestGame.Main();
+            Spisak_Tekstova spisak = GameObject.Find("Spisak_Tekstova").GetComponent<Spisak_Tekstova>();
+            Assert.False(PlayerPrefs.HasKey("jezik"));
+            Assert.Equal("Settings", spisak.VratiMiTekst2(120));
+
+            spisak.PromeniJezikECL("Francuski");
+            Assert.Equal("Francuski", PlayerPrefs.GetString("jezik"));
+            Tok().UpaliOdabirJezika();
+            game.Wait(0.5f);
+            Assert.Equal(Color.white, GameObject.Find("JezikDugme1").GetComponent<SpriteRenderer>().color);
+            Assert.Equal("Paramètres", spisak.VratiMiTekst2(120));
         }
     }
 }

@@ -155,8 +155,7 @@ namespace Tests
             Tok().UpaliTryThese();
             game.Wait(0.5f);
             GameObject.Find("7TryTheseDijalog").SendMessage("PodesiIkonice", "inini");
-            Assert.True(Vidi("IkonicaInstalirana0") && Vidi("IkonicaDownload1") && Vidi("IkonicaDownload5"));
-            Assert.False(Vidi("IkonicaDownload0"));
+            Assert.True(Vidi("IkonicaInstalirana0") && !Vidi("IkonicaDownload0") && Vidi("IkonicaDownload1") && Vidi("IkonicaDownload5"));
             game.Tap("xDugmeTryThese");
             Assert.False(Vidi("7TryTheseDijalog"));
         }

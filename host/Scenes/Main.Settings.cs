@@ -31,7 +31,7 @@ namespace Host
 
             GameObject howTo = m.Screen(ekran.HowToPlay);
             Kit.Script<HowToEkran>(howTo).LoaderTutorial = Kit.Script<LoaderTut>("LoaderTutorial", howTo, false);
-            Kit.Buttons(howTo, "xDugmeHowToPlay");
+            Kit.Button("xDugmeHowToPlay", howTo);
             m.Tekst("HowToNaslov", howTo, 122);
             m.Tekst("HowToTekst", howTo, 124);
             m.Tekst("TutorijalTekst", Kit.Button("TutorijalDugme", howTo), 123);
@@ -68,12 +68,9 @@ namespace Host
             // The full-game screen, its showcase and the special offer; their buy buttons blink.
             GameObject buy = m.Screen(ekran.BuyFullGame);
             var buyEkran = Kit.Script<BuyFullGameEkran>(buy);
+            // BuyEkranAnimacije plays the avatar showcase of this screen (BuyFullGameEkran's own copy is not started).
             var izlog = Kit.Script<BuyEkranAnimacije>(buy);
-            foreach (string niz in new[] { "OutFit", "Naocare", "Kape" })
-            {
-                Wiring.Array(izlog, niz, Wiring.Numbered(niz, 3));
-                typeof(BuyFullGameEkran).GetField(niz).SetValue(buyEkran, typeof(BuyEkranAnimacije).GetField(niz).GetValue(izlog));
-            }
+            foreach (string niz in new[] { "OutFit", "Naocare", "Kape" }) Wiring.Array(izlog, niz, Wiring.Numbered(niz, 3));
             Kit.Button("xDugmeBuyFullGame", buy);
             buyEkran.BuyDugme = Kit.Button("BuyFullGameDugme", buy);
             m.Tekst("BuyFullGameNaslov", buy, 137);

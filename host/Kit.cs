@@ -39,6 +39,7 @@ namespace Host
         {
             GameObject go = Obj(name, parent);
             go.AddComponent<TextMesh>().text = text;
+            go.AddComponent<MeshRenderer>(); // a TextMesh comes with its renderer, as in Unity
             return go;
         }
 

@@ -163,10 +163,6 @@ public class MiniGamesEkran : MonoBehaviour {
         {
             KontrolaProtokaKrozEkrane.izMiniIgrica = true;                      
             
-            if (GameObject.Find("brojacAchivement") != null)
-            {
-                GameObject.Find("brojacAchivement").SendMessage("PovecajFlappy");
-            }
             if (GameObject.Find("Komunikacija") != null)
             {
                 GameObject.Find("Komunikacija").SendMessage("LogujFlurryDogadjaj", "MiniIgrice:Ulaz Jelly Smash");
@@ -220,10 +216,6 @@ public class MiniGamesEkran : MonoBehaviour {
         {
             KontrolaProtokaKrozEkrane.izMiniIgrica = true;
             
-            if (GameObject.Find("brojacAchivement") != null)
-            {
-                GameObject.Find("brojacAchivement").SendMessage("PovecajWatchOut");
-            }
             if (GameObject.Find("Komunikacija") != null)
             {
                 GameObject.Find("Komunikacija").SendMessage("LogujFlurryDogadjaj", "MiniIgrice:Ulaz Flappy");
@@ -233,6 +225,10 @@ public class MiniGamesEkran : MonoBehaviour {
         else if (red_broj == 7)
         {
             KontrolaProtokaKrozEkrane.izMiniIgrica = true;
+            if (GameObject.Find("brojacAchivement") != null)
+            {
+                GameObject.Find("brojacAchivement").SendMessage("PovecajWatchOut");
+            }
             if (GameObject.Find("Komunikacija") != null)
             {
                 GameObject.Find("Komunikacija").SendMessage("LogujFlurryDogadjaj", "MiniIgrice:Ulaz Watch Out");
@@ -308,10 +304,6 @@ public class MiniGamesEkran : MonoBehaviour {
                         GameObject.Find("Komunikacija").SendMessage("LogujFlurryDogadjaj", "MiniIgrice:Ulaz Jelly Smash");
                     }
                     
-                    if (GameObject.Find("brojacAchivement") != null)
-                    {
-                        GameObject.Find("brojacAchivement").SendMessage("PovecajFlappy");
-                    }
 
 
                     Application.LoadLevel("2.Smash");
@@ -365,18 +357,16 @@ public class MiniGamesEkran : MonoBehaviour {
                     {
                         GameObject.Find("Komunikacija").SendMessage("LogujFlurryDogadjaj", "MiniIgrice:Ulaz Flappy");
                     }
-                    if (GameObject.Find("brojacAchivement") != null)
-                    {
-                        // The counter names do not follow the game names; game 2 raises the Flappy
-                        // counter and game 6 the WatchOut counter, matching UpaliIgru's twin in
-                        // UpaliIzTooTired.
-                        GameObject.Find("brojacAchivement").SendMessage("PovecajWatchOut");
-                    }
                     Application.LoadLevel("3.Flappy");                    
                 }
                 else if (red_broj == 7)
                 {
                     KontrolaProtokaKrozEkrane.izMiniIgrica = true;
+                    if (GameObject.Find("brojacAchivement") != null)
+                    {
+                        // The Watch Out game raises the WatchOut counter; Flappy and Jelly Smash have none.
+                        GameObject.Find("brojacAchivement").SendMessage("PovecajWatchOut");
+                    }
                     if (GameObject.Find("Komunikacija") != null)
                     {
                         GameObject.Find("Komunikacija").SendMessage("LogujFlurryDogadjaj", "MiniIgrice:Ulaz Watch Out");

@@ -9,7 +9,7 @@ public class ToTiredDijalog : MonoBehaviour {
 	/// <summary>
 	/// The caller sets these before opening. zaMiniGames with brojIgrice, or muzickaKonzola,
 	/// decides where a drunk potion leads. Each exit path clears them so the next opening starts
-	/// fresh.
+	/// fresh; upaliMiniGames stays set only on the way to the fridge, which clears it.
 	/// </summary>
 	public static bool zaMiniGames=false;
 	public static int brojIgrice;
@@ -61,6 +61,7 @@ public class ToTiredDijalog : MonoBehaviour {
 			else
 			{
 				zaMiniGames=false;
+				upaliMiniGames=false;
 				kontrolaDijaloga.UgasiDijaloge();
 			}
 		}
@@ -85,6 +86,7 @@ public class ToTiredDijalog : MonoBehaviour {
 		if(imeObjekta=="xDugmeToTired")
 		{
 			zaMiniGames=false;
+			upaliMiniGames=false;
 			kojiZvuk.PustiZvuk(0);
 			kontrolaDijaloga.UgasiDijaloge();
 		}
@@ -112,6 +114,7 @@ public class ToTiredDijalog : MonoBehaviour {
 				// One potion is spent before routing on. zaMiniGames is checked first, so it wins
 				// if muzickaKonzola is also set.
 				kolicinaNamirnicaPotions[0]-=1;
+				upaliMiniGames=false;
 				energije.PopioPotionEnergijaSpavanje();
 				//ako je mini games, otvori te minigames
 				if(zaMiniGames)

@@ -10,9 +10,10 @@ namespace Host
             Engine.RegisterScene(0, "0.Start", Start);
             Engine.RegisterScene(1, "1.Glavna", Glavna);
             Engine.RegisterScene(2, "2.Smash", () => { });
-            Engine.RegisterScene(4, "4.IksOks", () => { });
+            Engine.RegisterScene(3, "3.Flappy", Flappy);
+            Engine.RegisterScene(4, "4.IksOks", IksOks);
             Engine.RegisterScene(5, "5.Spikes", () => { });
-            Engine.RegisterScene(6, "6.Snake", () => { });
+            Engine.RegisterScene(6, "6.Snake", Snake);
             Engine.RegisterScene(7, "7.WatchOut", () => { });
             Engine.RegisterScene(8, "8.Jump", () => { });
             Engine.RegisterScene(9, "9.Majmuni", () => { });

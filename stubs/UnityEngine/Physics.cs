@@ -162,6 +162,7 @@ namespace UnityEngine
         /// <summary>Gravity and velocity for rigidbodies, then trigger and collision messages for boxes that meet.</summary>
         internal static void Simulate(float dt)
         {
+            if (Time.timeScale == 0) return; // paused: Unity runs no physics step
             foreach (Rigidbody rb in Engine.AllComponents().OfType<Rigidbody>().Where(r => r.gameObject.activeInHierarchy && !r.isKinematic).ToList())
             {
                 if (rb.useGravity) rb.velocity += gravity * dt;

@@ -5,13 +5,19 @@ using Xunit;
 
 namespace Tests
 {
-    public class MiniGamesTests
+    public class MiniGamesTests : System.IDisposable
     {
+        /// <summary>A test that ends inside a mini game leaves the main scene's return flags as the game would: clear them for the next test.</summary>
+        public void Dispose()
+        {
+            KontrolaProtokaKrozEkrane.izMiniIgrica = false;
+            ToTiredDijalog.upaliMiniGames = false;
+        }
+
         /// <summary>The main scene with the mini-games menu open (as its button in a room opens it).</summary>
         static Game Meni()
         {
             Game game = TestGame.Main();
-            ToTiredDijalog.upaliMiniGames = false;
             Object.FindObjectOfType<KontrolaProtokaKrozEkrane>().UpaliMiniGames();
             game.Wait(0.5f);
             return game;
@@ -106,8 +112,9 @@ namespace Tests
             game.Tap("PauzaDugme");
             Assert.True(GameObject.Find("PauzaMeni").activeSelf);
             float y = GameObject.Find("Ptica").transform.position.y;
-            game.Wait(2f);
+            game.Wait(3f);
             Assert.Equal(y, GameObject.Find("Ptica").transform.position.y);
+            Assert.Null(GameObject.Find("revievEkran"));
             game.Key("Escape");
             game.Wait(1f);
             Assert.Equal(1, Application.loadedLevel);

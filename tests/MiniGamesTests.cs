@@ -58,6 +58,9 @@ namespace Tests
             game.Wait(1f);
             Assert.Equal(1, Application.loadedLevel);
             Assert.True(GameObject.Find("4MiniGamesEkran").activeInHierarchy);
+            game.Tap("Igra7");
+            Assert.Equal("7.WatchOut", Application.loadedLevelName);
+            Assert.Equal(1, PlayerPrefs.GetInt("PlayGames:achievement_0"));
         }
 
         [Fact]

@@ -25,5 +25,20 @@ namespace Tests
             Assert.True(pozicije.kapeListaVeliki[2].activeSelf && pozicije.kapeListaMali[2].activeSelf);
             Assert.False(pozicije.kapeListaVeliki[0].activeSelf);
         }
+    
+        [Fact]
+        public void BadgesCountTheItemsOfTheirRoomThatTheLevelUnlocked()
+        {
+            Game game = TestGame.New();
+            PlayerPrefs.SetString("PokazaoNekadIntro", "asd");
+            PlayerPrefs.SetString("PrviPut", "sad");
+            PlayerPrefs.SetInt("TrenutniLevel", 3);
+            game.Start();
+
+            // Level 3 unlocks a hat and a living-room wall.
+            Assert.Equal("1", GameObject.Find("brojkaNotifDecor").GetComponent<TextMesh>().text);
+            Assert.Equal("1", GameObject.Find("brojkaNotifDress").GetComponent<TextMesh>().text);
+            Assert.Equal(0, Object.FindObjectOfType<DecorKuhinjaSoba>().PrebrojNotifKuhinja());
+        }
     }
 }

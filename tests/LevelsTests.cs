@@ -34,7 +34,7 @@ namespace Tests
             Assert.True(Active("14LevelUpEkran"));
             Assert.Equal("Level 2 item 1", GameObject.Find("LevelUpEkranTekst1").GetComponent<TextMesh>().text);
             game.Wait(4f);
-            game.Tap("0_skin");
+            game.Tap("2_oci");
             Assert.False(Active("14LevelUpEkran"));
             Assert.True(Active("8ChangeDressUpSoba2d"));
         }

@@ -28,7 +28,9 @@ namespace Host
             lk.kuhinjaSoba = m.Room(ime_sobe.Kuhinja);
             lk.specialOfferDugme = discount;
             // One item entry per level up to maksimalniLevel, each at its level's place.
-            lk.nizItema = Enumerable.Range(1, LevelKontroler.maksimalniLevel).Select(l => new LevelKontroler.LevelItem { level = l }).ToArray();
+            // Two items a level; which kinds is inspector data the first commit lacks: the 22 kinds in turn.
+            lk.nizItema = Enumerable.Range(1, LevelKontroler.maksimalniLevel).Select(l => new LevelKontroler.LevelItem { level = l,
+                icon1 = (LevelKontroler.Ikonica)((2 * l - 2) % 22), icon2 = (LevelKontroler.Ikonica)((2 * l - 1) % 22) }).ToArray();
 
             // The pet's growth stages: 0-2 the small model, 3-5 the big one, each a little larger.
             var pozicije = GameObject.Find("PozicijePandePoSobama").GetComponent<PozicijePandePoSobama>();

@@ -38,7 +38,7 @@ namespace Host
 
         /// <summary>
         /// The Android activity: it answers the start ("UnityPokrenut") with UpaliIgru("pali") and a rewarded
-        /// video as watched, as the real activity does; a purchase is never answered. Every call is printed.
+        /// video as watched and a video check as one to show, as the real activity does; a purchase is never answered. Every call is printed.
         /// Answers reach the game in the next frame, as UnitySendMessage does.
         /// </summary>
         void Activity(string method, object[] args)
@@ -49,6 +49,7 @@ namespace Host
             string arg = args.Length > 0 ? Convert.ToString(args[0], CultureInfo.InvariantCulture) : "";
             if (method == "RazneFunkcije" && arg == "UnityPokrenut") Answer("Komunikacija", "UpaliIgru", "pali");
             else if (method == "PustiVideoReklame") Answer("Komunikacija", "OdgledaoVideoReklame", "aaa");
+            else if (method == "ProveraVideoReklama") Answer("Komunikacija", "ProverioVideoReklame", "ima");
         }
 
         void Answer(string obj, string method, string arg) => fromActivity.Enqueue(() => GameObject.Find(obj)?.SendMessage(method, arg));

@@ -113,8 +113,7 @@ public class CoinsKontroler : MonoBehaviour
         else if (trenutnoPrikazanBroj > brojKoina && Time.time - vremePromene > 0.01f)
         {
             vremePromene = Time.time;
-            // Counts down in steps of 50, 10, 5 or 1 plus an extra 1 each tick. A gap of 1
-            // therefore lands one below the target, and the count-up branch then corrects it.
+            // Counts down in steps of 50, 10, 5 or 1.
             if (trenutnoPrikazanBroj - brojKoina > 500)
             {
                 trenutnoPrikazanBroj -= 50;
@@ -132,7 +131,6 @@ public class CoinsKontroler : MonoBehaviour
                 trenutnoPrikazanBroj -= 1;
             }
 
-            trenutnoPrikazanBroj -= 1;
             for (int i = 0; i < brojCoinaTextovi.Length; i++)
             {
                 brojCoinaTextovi[i].text = trenutnoPrikazanBroj.ToString();

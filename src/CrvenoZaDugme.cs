@@ -10,8 +10,8 @@ bool ugasiSe=false;
 	public void UgasiSe(){
 		if (ugasiSe == false) {
 				ugasiSe = true;
-		}
 		StartCoroutine ("Gashenje");
+		}
 	}
 	/// <summary>
 	/// The 3.2 second wait gives the "UgasiSe" animation time to play before the object is

@@ -78,7 +78,7 @@ public class DnevnaSoba : MonoBehaviour
 
     void OnEnable()
     {
-        ProveriVideoZaKovceg();
+        ProveriBrojPrikazanihKovcega();
 
         //pozicije za usta za male i velike ljude
         Vector3[] PozicijeNaMalom = {new Vector3(100, -0.583f, -0.262f), new Vector3(100, 1, -0.262f)};
@@ -948,7 +948,7 @@ public class DnevnaSoba : MonoBehaviour
         screen.Slikaj();
     }
 
-	private void ProveriVideoZaKovceg()
+	private void ProveriBrojPrikazanihKovcega()
 	{
 		// Once two videos have been watched, the chest stays hidden and no ads are requested.
 		if (brojOdgledanihVidea < 2)

@@ -904,7 +904,7 @@ public class Komunikacija : MonoBehaviour
 
         if (GameObject.Find("KontrolaProtokaKrozEkrane")!=null)
         {
-            GameObject.Find("KontrolaProtokaKrozEkrane").SendMessage("UpaliZvukReward");
+            GameObject.Find("KontrolaProtokaKrozEkrane").SendMessage("UpaliRewardDijalogGames", arg);
         }
     }
 

@@ -25,6 +25,7 @@ namespace Host
         public GameObject Tekst(string name, GameObject parent, int xmlIndex)
         {
             GameObject t = Kit.Text(name, parent);
+            t.AddComponent<MeshRenderer>();
             Texts.Add(new Spisak_Tekstova.Tekstovi { transform_teksta = t.transform, redni_broj_u_xml_u = xmlIndex, opis_teksta = name });
             return t;
         }
@@ -88,7 +89,9 @@ namespace Host
             var anim = Kit.Obj("KontrolaAnimacija").AddComponent<KontrolaAnimacija>();
             anim.avatarAnimator = m.Pet;
             anim.avatarAnimatorMali = m.PetMali;
-            anim.niz_animacija = Enumerable.Range(0, 60).Select(i => new KontrolaAnimacija.Animacija { ime_animacije = "anim" + i, brojka_animacije = i, duzina_animacije = 2f }).ToArray();
+            anim.niz_animacija = Animacije();
+            anim.kuhinjaSoba = m.Room(ime_sobe.Kuhinja);
+            anim.spavacaSoba = m.Room(ime_sobe.Spavaca);
             m.Zvuci = Kit.Script<KontrolaZvuka>("Zvuci");
             Wiring.Array(m.Zvuci.GetComponent<KontrolaZvuka>(), "Zvuci", Wiring.Numbered("Zvuk", 99));
             var spisak = Kit.Obj("Spisak_Tekstova").AddComponent<Spisak_Tekstova>();

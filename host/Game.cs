@@ -38,7 +38,7 @@ namespace Host
 
         /// <summary>
         /// The Android activity: it answers the start ("UnityPokrenut") with UpaliIgru("pali") and a rewarded
-        /// video as watched and a video check as one to show, as the real activity does; a purchase is never answered. Every call is printed.
+        /// video as watched, as the real activity does; a purchase is never answered. Every call is printed.
         /// Answers reach the game in the next frame, as UnitySendMessage does.
         /// </summary>
         void Activity(string method, object[] args)

@@ -1,0 +1,188 @@
+using System;
+using System.Linq;
+using Host;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    public class LivingRoomTests
+    {
+        static KontrolaEnergija Energija => UnityEngine.Object.FindObjectOfType<KontrolaEnergija>();
+        static int Animacija => GameObject.Find("PandaMala").GetComponent<Animator>().GetInteger("BrojAnimacije");
+        static int[] Potions => PlayerPrefsX.GetIntArray("kolicinaNamirnicaPotions", 0, 4);
+        static int Achievement(int i)
+        {
+            GameObject.Find("brojacAchivement").SetActive(false);
+            return PlayerPrefsX.GetIntArray("progresiAchievementa", 0, 50)[i];
+        }
+
+        /// <summary>A later start of the game after it was closed for the given hours, with these needs saved.</summary>
+        static Game Closed(double hours, params (string key, int value)[] needs)
+        {
+            string data = TestGame.NewDataFolder();
+            Game first = TestGame.New(data);
+            PlayerPrefs.SetString("PokazaoNekadIntro", "asd");
+            first.Start().Quit();
+            foreach (var (key, value) in needs) PlayerPrefs.SetInt(key, value);
+            PlayerPrefs.SetString("StaroVremeIzlaz", DateTime.Now.AddHours(-hours).ToBinary().ToString());
+            PlayerPrefs.Save();
+            return TestGame.New(data).Start();
+        }
+
+        [Fact]
+        public void HoldingTheHeadTicklesThePetAndRaisesFun()
+        {
+            Game game = TestGame.Main();
+            int fun = Energija.VratiEnergijuDnevna();
+            game.Hold("GlavaKol", 21);
+            Assert.Equal(fun + 4, Energija.VratiEnergijuDnevna());
+            Assert.Equal(17, Animacija); // tickled longer than 8 s: the kiss
+            Assert.False(DnevnaSoba.mazisGa);
+        }
+
+        [Fact]
+        public void SwipesAndRoomButtonsChangeRoom()
+        {
+            Game game = TestGame.Main();
+            game.Swipe("left");
+            Assert.Equal((int)ime_sobe.Kuhinja, KontrolaProtokaKrozEkrane.kojaSoba);
+            game.Tap("DnevnaSobaDugme");
+            game.Swipe("right");
+            Assert.Equal((int)ime_sobe.Spavaca, KontrolaProtokaKrozEkrane.kojaSoba);
+            game.Tap("DnevnaSobaDugme");
+            game.Tap("KupatiloSobaDugme");
+            Assert.True(GameObject.Find("2SobaKupatilo2d").activeInHierarchy);
+        }
+
+        [Fact]
+        public void NeedsDrainWhilePlaying()
+        {
+            Game game = TestGame.Main();
+            var e = Energija;
+            int fun = e.VratiEnergijuDnevna(), hunger = e.VratiEnergijuKuhinja(), sleep = e.VratiEnergijuSpavaca();
+            game.Wait(21);
+            Assert.Equal((fun - 1, hunger - 1, sleep - 1), (e.VratiEnergijuDnevna(), e.VratiEnergijuKuhinja(), e.VratiEnergijuSpavaca()));
+            Assert.Equal($"{fun - 1}%", GameObject.Find("DnevnaSobaDugme").GetComponentInChildren<TextMesh>().text);
+        }
+
+        [Fact]
+        public void NeedsDrainWhileClosedAndTheEmptyBarsTurnRed()
+        {
+            Game game = Closed(1);
+            Assert.Equal(0, Energija.VratiEnergijuSpavaca());
+            Assert.True(KontrolaEnergija.umoranJe && KontrolaEnergija.gladanJe && KontrolaEnergija.smorenJe && !KontrolaEnergija.bolestanJe);
+            Assert.True(Host.Wiring.Named("PranjeZubaDugme").GetComponent<Animator>().GetBool("treperiDugme"));
+            GameObject crveno = GameObject.Find("SpavacaSobaDugme").transform.Find("crvenoSve").gameObject;
+            Assert.True(crveno.activeSelf);
+            // A tired pet is not tickled.
+            game.Hold("StomakKol", 2);
+            Assert.NotEqual(16, Animacija);
+            // The sleep potion fills sleep; the red warning fades out once.
+            game.Tap("SleepDnevnaSobaPotionsDugme");
+            Assert.Equal(100, Energija.VratiEnergijuSpavaca());
+            game.Wait(4);
+            Assert.False(crveno.activeSelf);
+            Assert.Equal(0, Potions[0]);
+            Assert.Equal(1, Achievement(19));
+        }
+
+        [Fact]
+        public void ASickPetRefusesAndTheSickDialogSpendsAHealthPotion()
+        {
+            Game game = Closed(25, ("EnergijaSpavacaSoba", 100), ("EnergijaSobaIgra", 100));
+            Assert.True(KontrolaEnergija.bolestanJe);
+            Assert.Equal("1", GameObject.Find("sickPotionsDugmeText").GetComponent<TextMesh>().text); // the first sickness gives one
+            game.Tap("GlavaKol");
+            Assert.Equal(71, Animacija);
+            game.Tap("SargarepaDugme");
+            Assert.True(GameObject.Find("17BolestanDijalog").activeInHierarchy);
+            game.Tap("PotionDugme");
+            Assert.False(KontrolaEnergija.bolestanJe);
+            Assert.False(GameObject.Find("17BolestanDijalog") != null);
+            Assert.Equal(0, Potions[2]);
+            Assert.Equal(1, Achievement(25));
+        }
+
+        [Fact]
+        public void TheLivingRoomHealthPotionCuresAndWithNoneLeftTheSickDialogOpensTheFridge()
+        {
+            Game game = Closed(25);
+            game.Tap("HealthDnevnaSobaPotionsDugme");
+            Assert.False(KontrolaEnergija.bolestanJe);
+            Assert.Equal(0, Potions[2]);
+            Assert.True(GameObject.Find("SleepDnevnaSobaPotionsDugme").activeInHierarchy);
+            game = Closed(25, ("prviputbolestan", 1));
+            game.Tap("KlavirDugme");
+            game.Tap("PotionDugme");
+            Assert.True(KontrolaEnergija.bolestanJe);
+            Assert.True(GameObject.Find("15FriziderEkran").activeInHierarchy);
+        }
+
+        [Fact]
+        public void TheGiftChestVideoPaysCoinsAndHidesAfterTwo()
+        {
+            DnevnaSoba.brojOdgledanihVidea = 0;
+            Game game = TestGame.Main();
+            game.Wait(2);
+            game.Tap("KovcegCeoDugme");
+            Assert.Contains("PustiVideoReklame(aaa)", game.ActivityCalls);
+            Assert.Equal(600, CoinsKontroler.brojKoina);
+            game.Tap("OKDugme");
+            Assert.Equal(600, PlayerPrefs.GetInt("brojKoina"));
+            Assert.Equal("600", GameObject.Find("brojCoinaTxt").GetComponent<TextMesh>().text);
+            game.Wait(9);
+            game.Tap("KovcegCeoDugme");
+            Assert.Equal(700, CoinsKontroler.brojKoina);
+            Assert.Null(GameObject.Find("KovcegCeoDugme"));
+        }
+
+        [Fact]
+        public void CoinsCountDownToTheAmountWithoutOvershoot()
+        {
+            Game game = TestGame.Main();
+            CoinsKontroler.brojKoina -= 1;
+            game.Wait(Engine.FrameStep);
+            Assert.Equal(499, PlayerPrefs.GetInt("brojKoina"));
+        }
+
+        [Fact]
+        public void TheMagicCarrotShowsItsDialogOnceAndPlaysACameraEffect()
+        {
+            Game game = TestGame.Main();
+            game.Tap("SargarepaDugme");
+            game.Tap("OKSargarepaDugme");
+            Assert.Equal(68, Animacija);
+            game.Wait(5.5f);
+            var efekti = GameObject.Find("MainCamera").GetComponents<MonoBehaviour>().Where(b => b.GetType().Name.StartsWith("CameraFilterPack")).ToList();
+            Assert.Single(efekti, b => b.enabled);
+            game.Wait(5.5f);
+            Assert.DoesNotContain(efekti, b => b.enabled);
+            game.Tap("SargarepaDugme");
+            Assert.Null(GameObject.Find("1SargarepaDijalog"));
+            Assert.Equal(68, Animacija);
+        }
+
+        [Fact]
+        public void AHungryPetShowsTheKitchenBubbleThatLeadsThere()
+        {
+            Game game = Closed(0, ("EnergijaKuhinja", 10), ("EnergijaKupatilo", 50));
+            GameObject bubble = null;
+            for (int i = 0; i < 20 && bubble == null; i++) { game.Wait(0.5f); bubble = game.Find("IcoKuhinjaBubble"); }
+            Assert.NotNull(bubble);
+            game.Tap("IcoKuhinjaBubble");
+            Assert.Equal((int)ime_sobe.Kuhinja, KontrolaProtokaKrozEkrane.kojaSoba);
+        }
+
+        [Fact]
+        public void AnOfferwallRewardShowsTheGamesRewardDialog()
+        {
+            Game game = TestGame.Main();
+            GameObject.Find("Komunikacija").SendMessage("onRewardBee7", "50");
+            game.Wait(0.5f);
+            Assert.True(GameObject.Find("6RewardDijalog").activeInHierarchy);
+            game.Tap("xDugmeRewardIgre");
+            Assert.Null(GameObject.Find("6RewardDijalog"));
+        }
+    }
+}

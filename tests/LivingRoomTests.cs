@@ -88,6 +88,18 @@ namespace Tests
         }
 
         [Fact]
+        public void ATiredPetsDialogSpendsAnEnergyPotion()
+        {
+            Game game = Closed(1);
+            game.Tap("SlusanjeMuzDugme");
+            Assert.True(GameObject.Find("2ToTiredDialog").activeInHierarchy);
+            game.Tap("PotionDugme");
+            Assert.Equal(100, Energija.VratiEnergijuSpavaca());
+            Assert.Null(GameObject.Find("2ToTiredDialog"));
+            Assert.Equal(0, Potions[0]);
+        }
+
+        [Fact]
         public void ASickPetRefusesAndTheSickDialogSpendsAHealthPotion()
         {
             Game game = Closed(25, ("EnergijaSpavacaSoba", 100), ("EnergijaSobaIgra", 100));

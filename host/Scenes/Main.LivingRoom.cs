@@ -115,13 +115,20 @@ namespace Host
             Kit.Button("xDugmeRewardIgre", nagradaIgre);
             m.Tekst("RewardIgreTekst", nagradaIgre, 5);
 
+            // The sick and the too-tired dialogs: a potion to drink, or the fridge when there is none.
             GameObject bolestan = m.Dialog(DijalogKoji.BolestanPesDijalog);
             var bd = bolestan.AddComponent<BolestanDijalog>();
-            Kit.Buttons(bolestan, "xDugmeToTired", "PotionDugme");
-            bd.brojPotionaText = Kit.Text("brojPotionaText", Wiring.Named("PotionDugme")).GetComponent<TextMesh>();
+            bd.brojPotionaText = PotionDugme(bolestan);
             bd.efekatPotionHealth = Efekat("efekatPotionHealth", bolestan);
             m.Tekst("BolestanNaslov", bolestan, 6);
             m.Tekst("BolestanTekst", bolestan, 7);
+
+            GameObject umoran = m.Dialog(DijalogKoji.ToTiredToPlay);
+            var td = Kit.Script<ToTiredDijalog>(umoran);
+            td.brojPotionaText = PotionDugme(umoran);
+            td.efekatPotionSleep = Efekat("efekatPotionSleep", umoran);
+            m.Tekst("UmoranNaslov", umoran, 8);
+            m.Tekst("UmoranTekst", umoran, 9);
         }
 
         /// <summary>A room button with its energy bar (DugmeSoba) and the red warning below 3% (CrvenoZaDugme).</summary>
@@ -154,6 +161,13 @@ namespace Host
                 p.spavacaSoba = m.Room(ime_sobe.Spavaca);
                 return b;
             }).ToArray();
+
+        /// <summary>A potion dialog's buttons; the potion button shows how many are left.</summary>
+        static TextMesh PotionDugme(GameObject dijalog)
+        {
+            Kit.Button("xDugmeToTired", dijalog);
+            return Kit.Text("brojPotionaText", Kit.Button("PotionDugme", dijalog)).GetComponent<TextMesh>();
+        }
 
         /// <summary>A potion effect: shown once when a potion is drunk, it hides itself again.</summary>
         static GameObject Efekat(string name, GameObject parent)

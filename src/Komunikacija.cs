@@ -132,6 +132,8 @@ public class Komunikacija : MonoBehaviour
         }
 
         RazneFunkcije("UnityPokrenut");
+        // Set once at start, so the resume checks in OnApplicationPause run only after Start.
+        pauza = true;
     }
     public void OtkaziNotifikacije()
     {

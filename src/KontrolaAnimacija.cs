@@ -503,7 +503,7 @@ public class KontrolaAnimacija : MonoBehaviour {
 			objekatZaSlushanje.SetActive(false);
 			if(brojIdlePrljav == 3) {
 				StopCoroutine("Cekaj");
-				PustiAnimacijuBre(0);
+				PustiAnimacijuBre(35);
 				brojIdlePrljav = 0;
 				UkljuciBuubleOstali(1); //prljav je
 			}

@@ -431,7 +431,8 @@ public class KontrolaEnergija : MonoBehaviour
         TimeSpan razlikaTrenutnoVremeZaR = tr.Subtract(odTricaR);
 
 		int smanji =(int) razlikaTrenutnoVremeZaR.TotalSeconds / sekundeZaSmanjenjeKupatilo;
-		// Cleanliness drains at half the bathroom rate while away, and so do teeth below.
+		// Half the bathroom rate more while away, on top of the full rate ProveriKupatilo takes
+		// off with the bathroom need; teeth drain at half the rate below.
 		SmanjiEnergijuCistoce (smanji/2);
     }
 
@@ -931,13 +932,13 @@ public class KontrolaEnergija : MonoBehaviour
             n = ArabicFixer.Fix(n);
         }
         DateTime novoVreme = VratiVremeNotifikacije(zaKojeVreme);
-        // A second night guard on the absolute time returned by VratiVremeNotifikacije. Before 9
-        // it moves forward to the 9 o'clock hour of the same day, so 06:40 becomes 09:40, keeping
-        // minutes.
+        // A second night guard on the absolute time returned by VratiVremeNotifikacije. After 21
+        // it moves to the 9 o'clock hour of the next day, so 22:30 becomes 09:30; before 9 to the
+        // 9 o'clock hour of the same day, so 06:40 becomes 09:40, keeping minutes.
         if (novoVreme.Hour > 21)
         {
-            novoVreme = novoVreme.AddHours(9);
             novoVreme = novoVreme.AddHours(24 - novoVreme.Hour);
+            novoVreme = novoVreme.AddHours(9);
         }
         else if (novoVreme.Hour < 9)
         {
@@ -1043,8 +1044,7 @@ public class KontrolaEnergija : MonoBehaviour
             int dnevnaSoba = energijaDnevnaSoba * sekundeZaSmanjenjeDnevna;
             int kuhinja = energijaKuhinjaSoba * sekundeZaSmanjenjeKuhinja;
             int kupatilo = energijaKupatiloSoba * sekundeZaSmanjenjeKupatilo;
-			// Cleanliness counts at double the bathroom interval because offline cleanliness drain
-			// is halved in ProveriCistocu.
+			// Cleanliness counts at double the bathroom interval.
 			int cistoca = trenutnaVrednostCistoce * sekundeZaSmanjenjeKupatilo *2;
 			// Teeth are counted at one point per hour for this comparison only.
 			int cistocaZuba = trenutnaVrednostCistoceZuba * 3600;
@@ -1061,8 +1061,9 @@ public class KontrolaEnergija : MonoBehaviour
 				cistoca = 0;
 
 
-			// The if/else chain means exactly one of these reminders is scheduled, and ties go to
-			// the earlier branch.
+			// The if/else chain schedules at most one of these reminders, and ties go to the
+			// earlier branch. Teeth take part only in the sleep test, so when sleep is the soonest
+			// of the others but teeth are sooner still, none is scheduled.
 			if (spavanje <= dnevnaSoba && spavanje <= kuhinja && spavanje <= kupatilo && spavanje <= cistoca && spavanje <= cistocaZuba) {
 				ZakaziNotifikacijuSpavacaSobaNeSpava ();
 			} else if (kuhinja <= spavanje && kuhinja <= dnevnaSoba && kuhinja <= kupatilo && kuhinja <= cistoca) {

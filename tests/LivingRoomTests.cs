@@ -176,14 +176,15 @@ namespace Tests
         }
 
         [Fact]
-        public void AHungryPetShowsTheKitchenBubbleThatLeadsThere()
+        public void ADirtyPetShowsItsIdleAndTheBathroomBubbleThatLeadsThere()
         {
-            Game game = Closed(0, ("EnergijaKuhinja", 10), ("EnergijaKupatilo", 50));
+            Game game = Closed(0, ("trenutnaVrednostCistoce", 0), ("EnergijaKupatilo", 50));
             GameObject bubble = null;
-            for (int i = 0; i < 20 && bubble == null; i++) { game.Wait(0.5f); bubble = game.Find("IcoKuhinjaBubble"); }
+            for (int i = 0; i < 20 && bubble == null; i++) { game.Wait(0.5f); bubble = game.Find("IcoKupatiloBubble"); }
             Assert.NotNull(bubble);
-            game.Tap("IcoKuhinjaBubble");
-            Assert.Equal((int)ime_sobe.Kuhinja, KontrolaProtokaKrozEkrane.kojaSoba);
+            Assert.Equal(35, Animacija);
+            game.Tap("IcoKupatiloBubble");
+            Assert.Equal((int)ime_sobe.Kupatilo, KontrolaProtokaKrozEkrane.kojaSoba);
         }
 
         [Fact]

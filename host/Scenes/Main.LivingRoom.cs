@@ -12,7 +12,7 @@ namespace Host
             "Idle", "KlikNaGlavu", "PadaUNesvest1", "PadaUNesvest2", "KlikNaStomak", "", "KlikNaRuku", "", "", "",
             "KlikNaDesnuNogu", "", "KlikNaLevuNogu", "", "KlikNaUsi", "MazenjeExtended1", "Golicanje", "ZavrshioGolicanje", "IdleStandardan5", "PromenaSobe",
             "Smoren", "Umoran", "Umoran3", "Gladan", "Gladan2", "Gladan4", "PishkiMuSe", "", "", "Pisanje",
-            "KlikNaDesnuNoguDokKaki", "KlikNaLevuNoguDokKaki", "OlaksaoSe", "Bolestan3", "BolestanToplomer", "", "NeceViseDajede", "", "JedeKrace", "Kaki",
+            "KlikNaDesnuNoguDokKaki", "KlikNaLevuNoguDokKaki", "OlaksaoSe", "Bolestan3", "BolestanToplomer", "Prljav", "NeceViseDajede", "", "JedeKrace", "Kaki",
             "TrljaSapunom", "TusiraSe", "KadSeOkupa", "NaspavaoSe", "NijeSeNaspavao", "SpavaLoop", "PripremaSpavanja", "PrekidSpavanja", "PrljaviZubi", "",
             "", "SviranjeDolazak", "", "", "", "PKMIdle", "PKMIzabraoKamen", "PKMIzabraoPapir", "PKMIzabraoMakaze", "PKMPobedio",
             "PKMNereseno", "PKMIzgubio", "LevelUpAnim", "MenjaStajling", "PromenioOdecu", "PromenioDecorSoba", "", "", "Sargarepa", "IdleSpavacaHappy",
@@ -23,7 +23,7 @@ namespace Host
         static readonly Dictionary<int, float> duzineAnimacija = new Dictionary<int, float> { [15] = 2.66f, [16] = 3f, [26] = 4f,
             [46] = 3.2f, [47] = 3.3f, [51] = 4.6f, [56] = 3f, [57] = 3f, [58] = 3f, [59] = 3f, [60] = 3f, [61] = 3f, [68] = 5.65f };
         // Idles (the pet stays touchable) and clips the code itself moves on from (no return to idle).
-        static readonly int[] idleAnimacije = { 0, 18, 19, 20, 21, 22, 23, 24, 25, 26, 33, 34, 48, 55, 69, 70 };
+        static readonly int[] idleAnimacije = { 0, 18, 19, 20, 21, 22, 23, 24, 25, 26, 33, 34, 35, 48, 55, 69, 70 };
         static readonly int[] sameSeNastavljaju = { 15, 16, 45, 46, 47, 55, 56, 57, 58, 59, 60, 61, 68 };
 
         static KontrolaAnimacija.Animacija[] Animacije() => animacije.Select((ime, i) => new KontrolaAnimacija.Animacija

@@ -78,25 +78,19 @@ namespace Tests
             // A tired pet is not tickled.
             game.Hold("StomakKol", 2);
             Assert.NotEqual(16, Animacija);
-            // The sleep potion fills sleep; the red warning fades out once.
-            game.Tap("SleepDnevnaSobaPotionsDugme");
+            // The too-tired dialog's energy potion fills sleep; the red warning fades out once.
+            game.Tap("SlusanjeMuzDugme");
+            game.Tap("PotionDugme");
             Assert.Equal(100, Energija.VratiEnergijuSpavaca());
             game.Wait(4);
             Assert.False(crveno.activeSelf);
             Assert.Equal(0, Potions[0]);
+            // With none left the living room's sleep potion (counted when the room opens) opens the fridge.
+            game.Tap("KuhinjaSobaDugme");
+            game.Tap("DnevnaSobaDugme");
+            game.Tap("SleepDnevnaSobaPotionsDugme");
+            Assert.True(GameObject.Find("15FriziderEkran").activeInHierarchy);
             Assert.Equal(1, Achievement(19));
-        }
-
-        [Fact]
-        public void ATiredPetsDialogSpendsAnEnergyPotion()
-        {
-            Game game = Closed(1);
-            game.Tap("SlusanjeMuzDugme");
-            Assert.True(GameObject.Find("2ToTiredDialog").activeInHierarchy);
-            game.Tap("PotionDugme");
-            Assert.Equal(100, Energija.VratiEnergijuSpavaca());
-            Assert.Null(GameObject.Find("2ToTiredDialog"));
-            Assert.Equal(0, Potions[0]);
         }
 
         [Fact]

@@ -141,6 +141,8 @@ namespace Tests
             game.Tap("KovcegCeoDugme");
             Assert.Equal(700, CoinsKontroler.brojKoina);
             Assert.Null(GameObject.Find("KovcegCeoDugme"));
+            game.Tap("xDugmeRewardDijalog");
+            Assert.False(KontrolaDijaloga.aktivanDijalog);
         }
 
         [Fact]

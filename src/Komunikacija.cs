@@ -132,6 +132,8 @@ public class Komunikacija : MonoBehaviour
         }
 
         RazneFunkcije("UnityPokrenut");
+        // Set once at start, so the resume checks in OnApplicationPause run only after Start.
+        pauza = true;
     }
     public void OtkaziNotifikacije()
     {
@@ -904,7 +906,7 @@ public class Komunikacija : MonoBehaviour
 
         if (GameObject.Find("KontrolaProtokaKrozEkrane")!=null)
         {
-            GameObject.Find("KontrolaProtokaKrozEkrane").SendMessage("UpaliZvukReward");
+            GameObject.Find("KontrolaProtokaKrozEkrane").SendMessage("UpaliRewardDijalogGames", arg);
         }
     }
 

@@ -6,4 +6,13 @@ using UnityEngine;
 public class LookAtScript : MonoBehaviour
 {
     public static bool watch = false;
+    public Transform target;
+
+    void Update()
+    {
+        if (watch)
+        {
+            transform.LookAt(target);
+        }
+    }
 }

@@ -28,7 +28,7 @@ public class ScreenShotKontroler : MonoBehaviour {
 	public void Slikaj(){
 		if (mozeSlika)
 		{
-			zvuci.PustiZvuk(58);
+			PustiZvukSlikanja();
 			mozeSlika = false;
 			StartCoroutine("ScreenShot");
 		}
@@ -111,6 +111,14 @@ public class ScreenShotKontroler : MonoBehaviour {
 		// Re-arms Slikaj only after the whole sequence, so repeated taps cannot start overlapping
 		// captures.
 		mozeSlika = true;
+		UpaliShare();
+	}
+
+	protected virtual void PustiZvukSlikanja(){
+		zvuci.PustiZvuk(58);
+	}
+
+	protected virtual void UpaliShare(){
 		kontrolaProtoka.UpaliShare();
 	}
 }

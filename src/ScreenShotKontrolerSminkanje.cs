@@ -1,13 +1,23 @@
 using UnityEngine;
 
 /// <summary>
-/// The makeup scene's photo button.
+/// The makeup scene's photo button: the main scene's screenshot, which opens the makeup scene's own
+/// share screen in place of the makeup menu.
 /// </summary>
-public class ScreenShotKontrolerSminkanje : MonoBehaviour
+public class ScreenShotKontrolerSminkanje : ScreenShotKontroler
 {
-    public static float odnosShareSlika = 0;
+    public GameObject sminkanjeEkran;
+    public GameObject shareEkran;
+    public AudioSource zvukSlikanja;
 
-    public void Slikaj()
+    protected override void PustiZvukSlikanja()
     {
+        zvukSlikanja.Play();
+    }
+
+    protected override void UpaliShare()
+    {
+        sminkanjeEkran.SetActive(false);
+        shareEkran.SetActive(true);
     }
 }

@@ -187,6 +187,18 @@ namespace UnityEngine
             }
             touching.Clear();
             touching.UnionWith(now);
+            // Particles: an active particle system's particles reach as far as its own collider's box. Each other
+            // collider in that box gets OnParticleCollision with the system's object every step, and the system the other.
+            foreach (ParticleSystem ps in Engine.AllComponents().OfType<ParticleSystem>().Where(p => p.gameObject.activeInHierarchy).ToList())
+            {
+                Collider reach = ps.GetComponent<Collider>();
+                if (reach == null || !reach.Live) continue;
+                foreach (Collider c in cols.Where(c => c != reach && c.Live && c.Overlaps(reach)))
+                {
+                    c.gameObject.SendMessage("OnParticleCollision", ps.gameObject, SendMessageOptions.DontRequireReceiver);
+                    ps.gameObject.SendMessage("OnParticleCollision", c.gameObject, SendMessageOptions.DontRequireReceiver);
+                }
+            }
         }
 
         static void Send(Collider a, Collider b, string message, bool trigger)

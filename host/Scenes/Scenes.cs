@@ -16,8 +16,10 @@ namespace Host
             Engine.RegisterScene(7, "7.WatchOut", () => { });
             Engine.RegisterScene(8, "8.Jump", () => { });
             Engine.RegisterScene(9, "9.Majmuni", () => { });
+            Engine.RegisterScene(10, "10.Sminkanje", Makeup);
             Engine.RegisterScene(11, "11.Intro", Intro);
             Engine.RegisterScene(13, "13.Pomocna", Pomocna);
+            Engine.RegisterScene(14, "14.PranjeZuba", Brushing);
         }
     }
 }

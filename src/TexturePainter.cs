@@ -12,7 +12,7 @@ public class TexturePainter : MonoBehaviour
 
     public Collider lice;
     public GameObject Loader;
-    public int velicinaCetke = 24;
+    public int velicinaCetke = 64;
     public Painter_BrushMode mod;
     Transform cetka;
     Color boja;

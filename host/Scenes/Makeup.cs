@@ -28,12 +28,15 @@ namespace Host
             Cetke(meni.vrsteSminke[0], "CetkaSenka", 18, c => c.senkaJe = true);
             Cetke(meni.vrsteSminke[1], "CetkaRumenilo", 7, c => c.rumeniloJe = true);
             Cetke(meni.vrsteSminke[2], "CetkaRuz", 10, c => c.ruzJe = true);
-            Boja(Kit.Button("CetkaPuder", meni.vrsteSminke[3]), new Color(0.95f, 0.85f, 0.8f));
-            Boja(Kit.Button("CetkaSkidanje", meni.vrsteSminke[3]), Color.white);
+            Cetka("CetkaPuder", meni.vrsteSminke[3], new Color(0.95f, 0.85f, 0.8f));
+            Cetka("CetkaSkidanje", meni.vrsteSminke[3], Color.white);
 
             // The face: the brushes' rays go forward (z) onto its box, which maps onto the face textures.
             GameObject zechica = Kit.Obj("Zechica");
-            zechica.AddComponent<Animator>();
+            Animator zechicaAnimator = zechica.AddComponent<Animator>();
+            foreach (GameObject v in meni.vrsteSminke)
+                foreach (MonoBehaviour pomeranje in v.GetComponents<MonoBehaviour>())
+                    pomeranje.GetType().GetField("zechicaAnimator")?.SetValue(pomeranje, zechicaAnimator);
             meni.pozicijaZecice = zechica.transform;
             var lice = Kit.Obj("Lice", zechica).AddComponent<BoxCollider>();
             lice.transform.position = new Vector3(0f, 0f, 3f);
@@ -76,18 +79,34 @@ namespace Host
         static void Cetke(GameObject vrsta, string prefix, int n, System.Action<CetkaSenka> mod)
         {
             var podesi = Kit.Script<PodesiCetke>(vrsta);
+            foreach (MonoBehaviour pomeranje in vrsta.GetComponents<MonoBehaviour>())
+                pomeranje.GetType().GetField("podesiCetke")?.SetValue(pomeranje, podesi);
             podesi.cetke = new CetkaSenka[n];
             for (int i = 0; i < n; i++)
             {
-                GameObject cetka = Kit.Button(prefix + i, vrsta);
-                Boja(cetka, new Color(0.9f, 0.2f + 0.7f * i / n, 0.9f - 0.7f * i / n));
+                GameObject cetka = Cetka(prefix + i, vrsta, new Color(0.9f, 0.2f + 0.7f * i / n, 0.9f - 0.7f * i / n));
                 podesi.cetke[i] = cetka.AddComponent<CetkaSenka>();
                 podesi.cetke[i].stanjeCetke = i;
                 mod(podesi.cetke[i]);
             }
-            Kit.Buttons(vrsta, "Strelica" + prefix.Substring(5) + "Desno", "Strelica" + prefix.Substring(5) + "Levo");
+            Strelica(vrsta, "Strelica" + prefix.Substring(5) + "Desno", 0.3f);
+            Strelica(vrsta, "Strelica" + prefix.Substring(5) + "Levo", -0.3f);
         }
 
-        static void Boja(GameObject cetka, Color boja) => cetka.AddComponent<MeshRenderer>().material.color = boja;
+        static void Strelica(GameObject vrsta, string name, float x)
+        {
+            GameObject strelica = Kit.Button(name, vrsta);
+            strelica.transform.localPosition = new Vector3(x, 0f, 0f);
+            strelica.GetComponent<BoxCollider>().size = new Vector3(0.05f, 0.05f, 0.05f);
+        }
+
+        /// <summary>A brush: small enough that a brush dragged over the face has no other brush in its ray, and its colour.</summary>
+        static GameObject Cetka(string name, GameObject vrsta, Color boja)
+        {
+            GameObject cetka = Kit.Button(name, vrsta);
+            cetka.GetComponent<BoxCollider>().size = new Vector3(0.05f, 0.2f, 0.05f);
+            cetka.AddComponent<MeshRenderer>().material.color = boja;
+            return cetka;
+        }
     }
 }

@@ -669,7 +669,7 @@ public class KupatiloSoba : MonoBehaviour
 
 	private IEnumerator ProveriSwipeGlave()
 	{
-		// A head check after 0.2 s. A swipe or an early release plays the head tap. A hold lasting
+		// A head check after 0.2 s. A sideways swipe or an early release plays the head tap. A hold lasting
 		// another 0.4 s, 0.6 s in total, starts tickling.
 		yield return new WaitForSeconds(0.2f);
 		PozicijaMisKrajnja = Input.mousePosition;

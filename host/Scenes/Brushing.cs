@@ -22,25 +22,27 @@ namespace Host
             k.sredinaUsta.position = new Vector3(0f, 0f, 3f);
             Usta("UstaKolGoreSredina", 0.05f);
             Usta("UstaKolDoleSredina", -0.05f);
-            // Stains on the teeth, behind the mouth boxes: the brush's tip hides them where it rubs.
+            // The teeth (upper and lower, left, middle and right), each with a stain behind the mouth boxes: the brush's
+            // tip hides the stains where it rubs.
             GameObject zubi = Kit.Obj("Zubi");
-            for (int i = 0; i < 3; i++)
+            string[] strane = { "Levo", "Sredina", "Desno" };
+            for (int i = 0; i < 6; i++)
             {
-                GameObject stroka = Kit.Obj("ZubiStroka", zubi);
-                stroka.transform.position = new Vector3(-0.08f + 0.08f * i, 0f, 3.3f);
-                stroka.AddComponent<BoxCollider>().size = new Vector3(0.06f, 0.1f, 0.1f);
+                GameObject zub = Kit.Obj("Zub" + (i < 3 ? "Gore" : "Dole") + strane[i % 3], zubi);
+                zub.transform.position = new Vector3(-0.1f + 0.1f * (i % 3), i < 3 ? 0.05f : -0.05f, 3.3f);
+                Kit.Obj("ZubiStroka", zub).AddComponent<BoxCollider>().size = new Vector3(0.04f, 0.04f, 0.1f);
             }
             k.pljuvackaSkin = Kit.Obj("Pljuvacka", glava).AddComponent<SkinnedMeshRenderer>();
             k.prljavo = Kit.Obj("Prljavo", glava);
 
             k.cetkaJedna = Kit.Button("Cetkica", null).transform;
-            k.cetkaJedna.position = new Vector3(0.12f, -0.12f, 2.41f);
+            k.cetkaJedna.position = new Vector3(0f, 0.02f, 2.41f);
             k.vrhCetkice = Kit.Obj("VrhCetkice", k.cetkaJedna.gameObject).transform;
             // The tip's trigger is on the layer that rays ignore (2), so the tip ray does not meet it.
             k.vrhCetkice.gameObject.layer = 2;
             var vrh = k.vrhCetkice.gameObject.AddComponent<BoxCollider>();
             vrh.isTrigger = true;
-            vrh.size = new Vector3(0.02f, 0.02f, 0.02f);
+            vrh.size = new Vector3(0.01f, 0.01f, 0.01f);
             k.vrhCetkice.gameObject.AddComponent<Rigidbody>().isKinematic = true;
             k.vrhCetkice.gameObject.AddComponent<KolizijaSaStrokomNaZubima>();
             k.drzacPene = Kit.Obj("drzacPene").transform;
@@ -75,7 +77,7 @@ namespace Host
         {
             GameObject usta = Kit.Obj(name);
             usta.transform.position = new Vector3(0f, y, 3f);
-            usta.AddComponent<BoxCollider>().size = new Vector3(0.3f, 0.08f, 0.2f);
+            usta.AddComponent<BoxCollider>().size = new Vector3(0.4f, 0.1f, 0.2f);
         }
     }
 }

@@ -15,7 +15,9 @@ namespace Host
             var k = room.GetComponent<KupatiloSoba>();
             k.Panda3DModel = m.Model.transform;
             k.AktivnoDugmeZaSobu = Kit.Obj("AktivnoKupatilo", room);
-            Kit.Buttons(room, "DnevnaSobaDugme", "KuhinjaSobaDugme", "SpavacaSobaDugme", "SminkanjeDugme", "PranjeZubaDugme");
+            Kit.Buttons(room, "DnevnaSobaDugme", "KuhinjaSobaDugme", "SpavacaSobaDugme", "SminkanjeDugme");
+            // The tooth-brush button blinks (KontrolaEnergija.pranjeDugme) while the teeth need brushing.
+            Kit.Script<PranjeZubaDugmeSkripta>(Kit.Button("PranjeZubaDugme", room));
             k.SleepButton = Kit.Obj("SleepKupatilo", room);
             k.sleepPotionsDugmeText = Kit.Text("SleepKupatiloPotionsText", Kit.Button("SleepKupatiloPotionsDugme", k.SleepButton)).GetComponent<TextMesh>();
             k.SickButton = Kit.Obj("HealthKupatilo", room);

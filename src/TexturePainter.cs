@@ -37,7 +37,8 @@ public class TexturePainter : MonoBehaviour
         RaycastHit hit;
         // Tribal brushes stamp their colour as a decal, the others blend it in.
         mod = tribalAktivno ? Painter_BrushMode.DECAL : Painter_BrushMode.PAINT;
-        // The brush's ray goes forward onto the face. Powder goes into the glitter texture.
+        // The taken brush's ray goes forward onto the face (tooth brushing leaves farbanjeAktivno set, with no brush
+        // taken here). Powder goes into the glitter texture.
         if ((farbanjeAktivno || tribalAktivno || puderAktivan) && cetka != null && Physics.Raycast(cetka.position, Vector3.forward, out hit, Mathf.Infinity, 1) && hit.collider == lice)
         {
             Farbaj(puderAktivan ? komunikacija.novaTeksturaGlitter : komunikacija.novaTekstura, hit.point);
@@ -74,7 +75,6 @@ public class TexturePainter : MonoBehaviour
     /// </summary>
     public void SacuvajNaKraju()
     {
-        Directory.CreateDirectory(Application.persistentDataPath + "/Slike");
         File.WriteAllBytes(Application.persistentDataPath + "/Slike/tempPhoto.png", komunikacija.novaTekstura.EncodeToPNG());
         File.WriteAllBytes(Application.persistentDataPath + "/Slike/tempPhotoGlitter.png", komunikacija.novaTeksturaGlitter.EncodeToPNG());
         Loader.SetActive(true);

@@ -22,6 +22,10 @@ namespace Tests
 
         static Color Lice(Texture2D t) => t.GetPixel(512, 512);
 
+        static string Rgb(Color c) => $"{Mathf.Round(c.r * 255)} {Mathf.Round(c.g * 255)} {Mathf.Round(c.b * 255)}";
+
+        static string Boja(string cetka) => Rgb(GameObject.Find(cetka).GetComponent<Renderer>().material.color);
+
         static Komunikacija Kom => GameObject.Find("Komunikacija").GetComponent<Komunikacija>();
 
         [Fact]
@@ -137,6 +141,17 @@ namespace Tests
             Assert.Equal(before, Lice(Kom.novaTekstura));
             game.Drag("CetkaSkidanje", "Lice");
             Assert.True(Lice(Kom.novaTekstura).r > before.r);
+        }
+
+        [Fact]
+        public void ATribalBrushStampsItsColourWhereAPlainOneBlendsIt()
+        {
+            Game game = InMakeup();
+            game.Tap("SenkaDugme");
+            game.Drag("CetkaSenka1", "Lice");
+            Assert.NotEqual(Boja("CetkaSenka1"), Rgb(Lice(Kom.novaTekstura)));
+            game.Drag("CetkaSenka15", "Lice");
+            Assert.Equal(Boja("CetkaSenka15"), Rgb(Lice(Kom.novaTekstura)));
         }
 
         [Fact]

@@ -69,7 +69,8 @@ namespace Tests
         [Fact]
         public void NeedsDrainWhileClosedAndTheEmptyBarsTurnRed()
         {
-            Game game = Closed(1);
+            // At level 2 the potion's 20 points stay below the level-up, whose screen would hide the bars mid-fade.
+            Game game = Closed(1, ("TrenutniLevel", 2));
             Assert.Equal(0, Energija.VratiEnergijuSpavaca());
             Assert.True(KontrolaEnergija.umoranJe && KontrolaEnergija.gladanJe && KontrolaEnergija.smorenJe && !KontrolaEnergija.bolestanJe);
             Assert.True(Host.Wiring.Named("PranjeZubaDugme").GetComponent<Animator>().GetBool("treperiDugme"));
@@ -129,6 +130,7 @@ namespace Tests
         public void TheGiftChestVideoPaysCoinsAndHidesAfterTwo()
         {
             DnevnaSoba.brojOdgledanihVidea = 0;
+            Komunikacija.kupljeno = false;
             Game game = TestGame.Main();
             game.Wait(2);
             game.Tap("KovcegCeoDugme");

@@ -54,10 +54,6 @@ namespace Host
             coins.AddComponent<CoinsHolderDugme>();
             Wiring.Array(Kit.Script<CoinsKontroler>(Wiring.Named("CoinsKontroler")), "brojCoinaTextovi", "brojCoinaTxt");
 
-            // The tooth-brush button of the bathroom blinks while the teeth are dirty.
-            GameObject pranje = Wiring.Named("PranjeZubaDugme") ?? Kit.Button("PranjeZubaDugme", m.Room(ime_sobe.Kupatilo));
-            energija.pranjeDugme = pranje.AddComponent<PranjeZubaDugmeSkripta>();
-
             // The need bubbles over the pet: the bedroom's and the other rooms', by the index KontrolaAnimacija shows.
             GameObject bubbles = Kit.Obj("Bubbles", m.Zajednicko);
             bubbles.AddComponent<BubblesKontrola>();

@@ -23,8 +23,10 @@ namespace Tests
             return game;
         }
 
+        /// <summary>The Flappy scene in an unpaid game (a purchase test leaves the static <c>Komunikacija.kupljeno</c> set, which hides the revive offer).</summary>
         static Game Flappy()
         {
+            Komunikacija.kupljeno = false;
             Game game = Meni();
             game.Tap("Igra6");
             game.Wait(1f);

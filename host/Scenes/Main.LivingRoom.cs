@@ -47,8 +47,8 @@ namespace Host
             energija.kupatiloDugme = EnergijaDugme("KupatiloSobaDugme", sredina);
             energija.spavacaDugme = EnergijaDugme("SpavacaSobaDugme", sredina);
             Wiring.Array(sredina.AddComponent<DugmiciSredina>(), "dugmiciEnergija", "DnevnaSobaDugme", "KuhinjaSobaDugme", "KupatiloSobaDugme", "SpavacaSobaDugme");
-            Kit.Buttons(m.Zajednicko, "LevelDugme", "ScreenshotDugme", "SlikajSeDugme", "SettingsDugme", "MiniGamesDugme", "DressUpDugme", "DecorDugme",
-                "WatchVideosDugme", "RecordVideosDugme", "BuyShopDugme", "FreeShopDugme", "DiscountDugme");
+            Kit.Buttons(m.Zajednicko, "ScreenshotDugme", "SlikajSeDugme", "SettingsDugme", "MiniGamesDugme", "DressUpDugme", "DecorDugme",
+                "WatchVideosDugme", "RecordVideosDugme", "BuyShopDugme", "FreeShopDugme");
             GameObject coins = Kit.Button("CoinsHolderDugme", m.Zajednicko);
             Kit.Text("brojCoinaTxt", coins);
             coins.AddComponent<CoinsHolderDugme>();

@@ -14,13 +14,6 @@ namespace Host
             Kit.Buttons(Kit.Obj("sliderHolder", meni), Enumerable.Range(1, 15).Select(i => "Igra" + i).ToArray());
             Kit.Buttons(meni, "xMiniDugme", "CoinsHolderDugme");
             m.Tekst("MiniGamesNaslov", meni, 86);
-
-            GameObject umoran = m.Dialog(DijalogKoji.ToTiredToPlay);
-            Kit.Script<ToTiredDijalog>(umoran);
-            Kit.Buttons(umoran, "xDugmeToTired", "PotionDugme");
-            Kit.Obj("efekatPotionSleep", umoran, false);
-            m.Tekst("UmoranNaslov", umoran, 87);
-            m.Tekst("UmoranPopijPotion", umoran, 88);
         }
     }
 }

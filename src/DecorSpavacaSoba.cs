@@ -1,32 +1,19 @@
-using System.Linq;
-using UnityEngine;
-
 /// <summary>
 /// The bedroom decoration room (room 7): tiling of each wall, bedding, floor and carpet pattern, and its badge.
 /// </summary>
-public class DecorSpavacaSoba : MonoBehaviour
+public class DecorSpavacaSoba : DecorSoba
 {
-    /// <summary>
-    /// Patterns the saved choice can name (the tablecloth code names pattern 18).
-    /// </summary>
-    const int brojPaterna = 20;
-
     public static float[] TilingXZid = Paterni(1f);
     public static float[] OffsetPoXZid = Paterni(0f);
     public static float[] TilingXPosteljine = Paterni(1f);
     public static float[] TilingXPod = Paterni(1f);
     public static float[] TilingXTepih = Paterni(1f);
 
-    static float[] Paterni(float vrednost)
-    {
-        return Enumerable.Repeat(vrednost, brojPaterna).ToArray();
-    }
-
     /// <summary>
     /// The badge: items of this room that the current level unlocked.
     /// </summary>
     public int PrebrojNotifSpavaca()
     {
-        return GameObject.Find("LevelKontroler").GetComponent<LevelKontroler>().BrojNovihItema(LevelKontroler.Ikonica.SpavacaSet, LevelKontroler.Ikonica.Lampa, LevelKontroler.Ikonica.Krevet, LevelKontroler.Ikonica.Prozor);
+        return NoviItemi(LevelKontroler.Ikonica.SpavacaSet, LevelKontroler.Ikonica.Lampa, LevelKontroler.Ikonica.Krevet, LevelKontroler.Ikonica.Prozor);
     }
 }

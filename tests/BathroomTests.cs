@@ -15,6 +15,8 @@ namespace Tests
             PlayerPrefs.SetString("PokazaoNekadIntro", "asd");
             PlayerPrefs.SetInt("ScenaSminkanjeAktivna", 1);
             foreach (var (key, value) in prefs) PlayerPrefs.SetInt(key, value);
+            // The first start's reset sets level 1: a saved level needs a run past the first.
+            if (PlayerPrefs.HasKey("TrenutniLevel")) PlayerPrefs.SetString("PrviPut", "sad");
             return game.Start();
         }
 
@@ -33,11 +35,12 @@ namespace Tests
         {
             Game game = InBathroom(("trenutnaVrednostCistoce", 0));
             Assert.True(KontrolaEnergija.prljavJe);
+            int poeni = PlayerPrefs.GetInt("TrenutniPoeni", 10);
             game.Drag("Sapunce", "drzacPeneMala");
             Assert.NotEqual(0, GameObject.Find("drzacPeneMala").transform.childCount);
             game.Drag("Tush", "drzacPeneMala");
             Assert.False(KontrolaEnergija.prljavJe);
-            Assert.Equal(25, PlayerPrefs.GetInt("TrenutniPoeni"));
+            Assert.Equal(poeni + 25, PlayerPrefs.GetInt("TrenutniPoeni"));
         }
 
         [Fact]
@@ -54,7 +57,8 @@ namespace Tests
         [Fact]
         public void ThePetUsesTheToiletOnEntryWhenItNeedsTo()
         {
-            InBathroom(("EnergijaKupatilo", 10)).Wait(7f);
+            // At level 3 (60 points to go) the 40 points earned bring no level-up, which would save 0.
+            InBathroom(("EnergijaKupatilo", 10), ("TrenutniLevel", 3), ("TrenutniPoeni", 0)).Wait(7f);
             Assert.Equal(40, PlayerPrefs.GetInt("TrenutniPoeni"));
         }
 

@@ -15,7 +15,7 @@ namespace Host
             var k = room.GetComponent<KupatiloSoba>();
             k.Panda3DModel = m.Model.transform;
             k.AktivnoDugmeZaSobu = Kit.Obj("AktivnoKupatilo", room);
-            Kit.Buttons(room, "DnevnaSobaDugme", "KuhinjaSobaDugme", "SpavacaSobaDugme", "SminkanjeDugme");
+            Kit.Button("SminkanjeDugme", room);
             // The tooth-brush button blinks (KontrolaEnergija.pranjeDugme) while the teeth need brushing.
             Kit.Script<PranjeZubaDugmeSkripta>(Kit.Button("PranjeZubaDugme", room));
             k.SleepButton = Kit.Obj("SleepKupatilo", room);

@@ -38,8 +38,9 @@ namespace Host
 
         /// <summary>
         /// The Android activity: it answers the start ("UnityPokrenut") with UpaliIgru("pali"), a rewarded
-        /// video check as available ("ima") and the video as watched, as the real activity does; a purchase is never answered. Every call is printed.
-        /// Answers reach the game in the next frame, as UnitySendMessage does.
+        /// video check as available ("ima") and the video as watched, as the real activity does; a purchase
+        /// is never answered. Every call is printed. Answers reach the game in the next frame, as
+        /// UnitySendMessage does.
         /// </summary>
         void Activity(string method, object[] args)
         {

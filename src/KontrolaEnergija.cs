@@ -252,6 +252,11 @@ public class KontrolaEnergija : MonoBehaviour
 		ProveriEnergijuCistoce();
 	}
 
+	// The coin reward for washing a dirty pet: the reward dialog pays it as it opens.
+	void UgasiReward(){
+		GameObject.Find ("KontrolaProtokaKrozEkrane").SendMessage ("UpaliRewardDijalog", "Pranje");
+	}
+
 	public void OpraniZubi()
 	{
 		trenutnaVrednostCistoceZuba= 25;

@@ -195,5 +195,79 @@ namespace Tests
             game.Tap("xDugmeRewardIgre");
             Assert.Null(GameObject.Find("6RewardDijalog"));
         }
+    
+
+        [Fact]
+        public void TheBackKeyAsksBeforeLeavingAndYesSavesSchedulesTheRemindersAndQuits()
+        {
+            Game game = TestGame.Main();
+            game.Key("Escape");
+            Assert.True(GameObject.Find("19ExitDijalog").activeInHierarchy);
+            Assert.Equal(0f, Time.timeScale);
+            game.Tap("NoDugme");
+            Assert.Null(GameObject.Find("19ExitDijalog"));
+            Assert.Equal(1f, Time.timeScale);
+            game.Key("Escape");
+            game.ActivityCalls.Clear();
+            game.Tap("YesDugme");
+            Assert.True(Application.quitRequested);
+            Assert.Equal("ne", PlayerPrefs.GetString("OstavljenDaSpava"));
+            Assert.Contains(game.ActivityCalls, c => c.StartsWith("NotifikacijaStandardna(Your panda feels sick!, 105"));
+        }
+
+        [Fact]
+        public void TheFourthSessionAsksForARatingAndTheHappyAnswerOpensTheRating()
+        {
+            Game game = Closed(0, ("Sesija", 3));
+            Assert.True(GameObject.Find("8Rate1Dijalog").activeInHierarchy);
+            Assert.Equal(5, PlayerPrefs.GetInt("Sesija"));
+            game.Tap("HappyDugme");
+            game.Tap("YesDugme");
+            Assert.Contains("RazneFunkcije(RateUS, Engleski)", game.ActivityCalls);
+            Assert.False(KontrolaDijaloga.aktivanDijalog);
+            game = Closed(0, ("Sesija", 3));
+            game.Tap("SadDugme");
+            Assert.Null(GameObject.Find("9Rate2Dijalog"));
+            Assert.DoesNotContain("RazneFunkcije(RateUS, Engleski)", game.ActivityCalls);
+        }
+
+        [Fact]
+        public void ALaterStartShowsTheVolumeHintUntilOk()
+        {
+            Game game = Closed(0);
+            Assert.True(GameObject.Find("14VolumeDijalog").activeInHierarchy);
+            game.Tap("OkDugme");
+            Assert.False(KontrolaDijaloga.aktivanDijalog);
+            game.Key("Escape");
+            Assert.True(GameObject.Find("19ExitDijalog").activeInHierarchy);
+        }
+
+        [Fact]
+        public void TheNotificationPermissionIsAskedOnceAfterASecond()
+        {
+            Game game = TestGame.Main();
+            GameObject protok = GameObject.Find("KontrolaProtokaKrozEkrane");
+            protok.SendMessage("UpaliPermisujuNotifikacijeDijalog");
+            game.Wait(1.1f);
+            Assert.True(GameObject.Find("16NotifPermisijaDijalog").activeInHierarchy);
+            game.Tap("OKDugme");
+            Assert.Contains("RazneFunkcije(UpaliPermisijuZaNotif, Engleski)", game.ActivityCalls);
+            Assert.Equal(1f, Time.timeScale);
+            protok.SendMessage("UpaliPermisujuNotifikacijeDijalog");
+            game.Wait(1.1f);
+            Assert.False(KontrolaDijaloga.aktivanDijalog);
+        }
+
+        [Fact]
+        public void WashingADirtyPetPaysTheCoinReward()
+        {
+            Game game = Closed(0, ("ScenaSminkanjeAktivna", 1), ("trenutnaVrednostCistoce", 0)); // a start in the bathroom
+            int koini = CoinsKontroler.brojKoina;
+            game.Drag("Sapunce", "drzacPeneMala");
+            game.Drag("Tush", "drzacPeneMala");
+            game.Wait(1);
+            Assert.True(GameObject.Find("15IpakResavaProblemDijalog").activeInHierarchy);
+            Assert.Equal(koini + 100, CoinsKontroler.brojKoina);
+        }
     }
 }

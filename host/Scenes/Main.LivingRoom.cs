@@ -125,6 +125,22 @@ namespace Host
             td.efekatPotionSleep = Efekat("efekatPotionSleep", umoran);
             m.Tekst("UmoranNaslov", umoran, 8);
             m.Tekst("UmoranTekst", umoran, 9);
+
+            // The back key's exit dialog, the rate dialogs of the 4th session, the volume hint and the notification permission.
+            Dijalog<ExitDijalog>(m, DijalogKoji.ExitDijalog, new[] { "xDugme", "YesDugme", "NoDugme" }, 10, 11);
+            Dijalog<Rate1Dijalog>(m, DijalogKoji.Rate1, new[] { "xDugme", "SadDugme", "NormalDugme", "HappyDugme" }, 12);
+            Dijalog<Rate2Dijalog>(m, DijalogKoji.Rate2, new[] { "xDugme", "YesDugme", "NoDugme" }, 13, 14);
+            Dijalog<VolumeAndoridDijalog>(m, DijalogKoji.VolUp, new[] { "OkDugme" }, 20);
+            Dijalog<notifPermisijaDijalog>(m, DijalogKoji.PermisujuNotifikacije, new[] { "xDugmeNotifPerm", "OKDugme" }, 21, 22);
+        }
+
+        /// <summary>A dialog with its script, the buttons its code compares and its texts (by position in Interfejs).</summary>
+        static void Dijalog<T>(MainScene m, DijalogKoji koji, string[] dugmad, params int[] tekstovi) where T : MonoBehaviour
+        {
+            GameObject d = m.Dialog(koji);
+            d.AddComponent<T>();
+            Kit.Buttons(d, dugmad);
+            foreach (int t in tekstovi) m.Tekst(koji + "Tekst" + t, d, t);
         }
 
         /// <summary>A room button with its energy bar (DugmeSoba) and the red warning below 3% (CrvenoZaDugme).</summary>

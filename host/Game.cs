@@ -204,7 +204,8 @@ namespace Host
             }
             foreach (Animator a in Object.FindObjectsOfType<Animator>().Where(a => a.GetComponent<Collider>() == null && (a.state != "" || a.Parameters.Any())))
                 Out.WriteLine($"  animator {a.name}: {a.state} {string.Join(" ", a.Parameters.Select(p => $"{p.Key}={p.Value}"))}".TrimEnd());
-            Out.WriteLine($"  coins {CoinsKontroler.brojKoina} (saved {PlayerPrefs.GetInt("brojKoina", 500)}), level {PlayerPrefs.GetInt("TrenutniLevel", 1)}");
+            string shown = Object.FindObjectOfType<CoinsKontroler>() != null ? $"{CoinsKontroler.brojKoina} (saved {PlayerPrefs.GetInt("brojKoina", 500)})" : $"{PlayerPrefs.GetInt("brojKoina", 500)}";
+            Out.WriteLine($"  coins {shown}, level {PlayerPrefs.GetInt("TrenutniLevel", 1)}");
             Needs();
         }
 

@@ -71,8 +71,10 @@ namespace UnityEngine
 
         // ---------- objects ----------
         internal static void Register(GameObject go) => objects.Add(go);
-        public static IEnumerable<GameObject> Objects() => objects.Where(o => !o.destroyed).ToList();
-        internal static IEnumerable<Component> AllComponents() => Objects().SelectMany(o => o.components.Where(c => !c.destroyed));
+        public static IEnumerable<GameObject> Objects() => Live().ToList();
+        /// <summary>The live objects without a copy, for lookups that create nothing while they read.</summary>
+        internal static IEnumerable<GameObject> Live() => objects.Where(o => !o.destroyed);
+        internal static IEnumerable<Component> AllComponents() => Live().SelectMany(o => o.components.Where(c => !c.destroyed));
         static IEnumerable<MonoBehaviour> Behaviours() => AllComponents().OfType<MonoBehaviour>();
 
         internal static void Added(Component c)

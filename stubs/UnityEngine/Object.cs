@@ -147,7 +147,7 @@ namespace UnityEngine
             if (name.Contains('/'))
             {
                 string[] parts = name.TrimStart('/').Split('/');
-                foreach (GameObject root in Engine.Objects().Where(o => o.transform.parent == null && o.name == parts[0]))
+                foreach (GameObject root in Engine.Live().Where(o => o.transform.parent == null && o.name == parts[0]))
                 {
                     Transform t = root.transform;
                     for (int i = 1; i < parts.Length && t != null; i++) t = t.FindChild(parts[i]);
@@ -155,11 +155,11 @@ namespace UnityEngine
                 }
                 return null;
             }
-            return Engine.Objects().FirstOrDefault(o => o.name == name && o.activeInHierarchy);
+            return Engine.Live().FirstOrDefault(o => o.name == name && o.activeInHierarchy);
         }
-        public static GameObject FindWithTag(string tag) => Engine.Objects().FirstOrDefault(o => o.tag == tag && o.activeInHierarchy);
+        public static GameObject FindWithTag(string tag) => Engine.Live().FirstOrDefault(o => o.tag == tag && o.activeInHierarchy);
         public static GameObject FindGameObjectWithTag(string tag) => FindWithTag(tag);
-        public static GameObject[] FindGameObjectsWithTag(string tag) => Engine.Objects().Where(o => o.tag == tag && o.activeInHierarchy).ToArray();
+        public static GameObject[] FindGameObjectsWithTag(string tag) => Engine.Live().Where(o => o.tag == tag && o.activeInHierarchy).ToArray();
     }
 
     public class Component : Object

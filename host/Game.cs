@@ -37,10 +37,12 @@ namespace Host
         }
 
         /// <summary>
-        /// The Android activity: it answers the start ("UnityPokrenut") with UpaliIgru("pali"), a rewarded
-        /// video check as available ("ima") and the video as watched, as the real activity does; a purchase
-        /// is never answered. Every call is printed. Answers reach the game in the next frame, as
-        /// UnitySendMessage does.
+        /// The Android activity: it answers the start ("UnityPokrenut") with UpaliIgru("pali") and then reports
+        /// the saves (the playerInfoN.dat files in the data folder) as down from the cloud, a rewarded video
+        /// check as available ("ima") and the video as watched, as the real activity does; a purchase is never
+        /// answered. A video, an interstitial ("Reklame"), the store page ("RateUS") and a purchase cover the
+        /// game: it is paused and resumed before the answer. Every call is printed. Answers reach the game in
+        /// the next frame, as UnitySendMessage does.
         /// </summary>
         void Activity(string method, object[] args)
         {
@@ -48,7 +50,9 @@ namespace Host
             ActivityCalls.Add(call);
             Out.WriteLine("Android: " + call);
             string arg = args.Length > 0 ? Convert.ToString(args[0], CultureInfo.InvariantCulture) : "";
-            if (method == "RazneFunkcije" && arg == "UnityPokrenut") Answer("Komunikacija", "UpaliIgru", "pali");
+            if (method == "PustiVideoReklame" || method == "Reklame" || method.StartsWith("Kupi") || arg == "RateUS")
+                foreach (bool paused in new[] { true, false }) fromActivity.Enqueue(() => Engine.Pause(paused));
+            if (method == "RazneFunkcije" && arg == "UnityPokrenut") { Answer("Komunikacija", "UpaliIgru", "pali"); Answer("Komunikacija", "SnimljeniSuFajloviSaClauda", ""); }
             else if (method == "PustiVideoReklame") Answer("Komunikacija", "OdgledaoVideoReklame", "aaa");
             else if (method == "ProveraVideoReklama") Answer("Komunikacija", "ProverioVideoReklame", "ima");
         }

@@ -51,6 +51,7 @@ public class LoadGameEkran : MonoBehaviour
             }
         }
         PlayerPrefs.Save();
+        GPlaySkripta.mozeDisable = false;
         Application.LoadLevel(1);
     }
 

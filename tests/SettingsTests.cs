@@ -88,13 +88,14 @@ namespace Tests
         [Fact]
         public void LoadGameRestoresTheSavedProgress()
         {
-            Game game = TestGame.Main();
-            File.WriteAllLines(Application.persistentDataPath + "/playerInfo1.dat", new[] { "int brojKoina 1234", "int TrenutniLevel 3", "string OstavljenDaSpava ne" });
+            string data = TestGame.NewDataFolder();
+            File.WriteAllLines(data + "/playerInfo1.dat", new[] { "int brojKoina 1" });
+            File.WriteAllLines(data + "/playerInfo2.dat", new[] { "int brojKoina 1234", "int TrenutniLevel 3", "int EnergijaKuhinja 99", "string OstavljenDaSpava ne" });
+            Game game = TestGame.New(data);
+            PlayerPrefs.SetString("PokazaoNekadIntro", "asd");
+            game.Start();
             Tok().UpaliLoadGameEkran();
             game.Wait(0.5f);
-            Assert.False(Vidi("LoadDugme"));
-            // The cloud's answer that it has put the saves in place.
-            GameObject.Find("Komunikacija").SendMessage("SnimljeniSuFajloviSaClauda", "");
             game.Tap("LoadDugme");
             game.Tap("NoDugme");
             Assert.False(Vidi("AreYouSureToLoad"));
@@ -105,6 +106,7 @@ namespace Tests
             Assert.Equal(1, Application.loadedLevel);
             Assert.Equal(3, PlayerPrefs.GetInt("TrenutniLevel"));
             Assert.Equal(1234, CoinsKontroler.brojKoina);
+            Assert.Equal(99, PlayerPrefs.GetInt("EnergijaKuhinja"));
         }
 
         [Fact]

@@ -50,6 +50,7 @@ namespace GooglePlayGames
         public void ShowAchievementsUI()
         {
             Debug.Log("Play Games: achievements shown");
+            foreach (var p in PlayerPrefs.All()) if (p.Key.StartsWith("PlayGames:achievement")) Debug.Log($"  {p.Key.Substring(10)} {p.Value}");
         }
 
         /// <summary>A saved game: its name and description are kept.</summary>

@@ -364,10 +364,16 @@ namespace UnityEngine
             for (int i = 0; i < n; i++) Frame();
         }
 
+        /// <summary>The app leaves the screen (true) or comes back (false): OnApplicationPause on every enabled script.</summary>
+        public static void Pause(bool paused)
+        {
+            foreach (MonoBehaviour mb in Behaviours().Where(b => b.isOn).ToList()) Call(mb, "OnApplicationPause", paused, true);
+        }
+
         /// <summary>Application.Quit and the end of a run: pause and quit messages, then PlayerPrefs are saved.</summary>
         public static void Quit()
         {
-            foreach (MonoBehaviour mb in Behaviours().Where(b => b.isOn).ToList()) Call(mb, "OnApplicationPause", true, true);
+            Pause(true);
             Each("OnApplicationQuit");
             PlayerPrefs.Save();
         }

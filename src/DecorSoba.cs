@@ -2,10 +2,15 @@ using System.Linq;
 using UnityEngine;
 
 /// <summary>
-/// What the four decoration rooms share: the patterns a saved choice can name, and the badge count.
+/// What the four decoration rooms share: the patterns a saved choice can name, the badge count, and the way back.
 /// </summary>
 public class DecorSoba : MonoBehaviour
 {
+    public Camera HudCamera;
+    public KontrolaProtokaKrozEkrane kontrolaProtoka;
+
+    string pritisnut = string.Empty;
+
     /// <summary>
     /// Patterns the saved choice can name (the tablecloth code names pattern 18).
     /// </summary>
@@ -22,5 +27,16 @@ public class DecorSoba : MonoBehaviour
     protected static int NoviItemi(params LevelKontroler.Ikonica[] vrste)
     {
         return GameObject.Find("LevelKontroler").GetComponent<LevelKontroler>().BrojNovihItema(vrste);
+    }
+
+    /// <summary>
+    /// The x and Back return to the room this one decorates (rooms 4-7 decorate rooms 0-3).
+    /// </summary>
+    void Update()
+    {
+        if (SettingsEkran.Klik(HudCamera, ref pritisnut) == "xDugme" || Input.GetKeyUp(KeyCode.Escape))
+        {
+            kontrolaProtoka.SendMessage(new[] { "UpaliSobuDnevnu", "UpaliSobuKuhinju", "UpaliSobuKupatilo", "UpaliSobuSpavacu" }[KontrolaProtokaKrozEkrane.kojaSoba - (int)ime_sobe.Dekoracija]);
+        }
     }
 }

@@ -10,6 +10,11 @@ public class DressUpSoba : MonoBehaviour
     /// </summary>
     public static bool promenioOdecu = false;
 
+    public Camera HudCamera;
+    public KontrolaProtokaKrozEkrane kontrolaProtoka;
+
+    string pritisnut = string.Empty;
+
     /// <summary>
     /// The badge: clothes, eyes, glasses, hats and skins that the current level unlocked.
     /// </summary>
@@ -25,5 +30,16 @@ public class DressUpSoba : MonoBehaviour
     public void ProveriDeo()
     {
         GameObject.Find("PozicijePandePoSobama").SendMessage("ProveriNotifikacijeDressUp");
+    }
+
+    /// <summary>
+    /// The x and Back return to the room it was opened from (kojaSoba is left unchanged by this room).
+    /// </summary>
+    void Update()
+    {
+        if (SettingsEkran.Klik(HudCamera, ref pritisnut) == "xDugme" || Input.GetKeyUp(KeyCode.Escape))
+        {
+            kontrolaProtoka.UpaliPrethodnuSobu();
+        }
     }
 }

@@ -514,6 +514,10 @@ public class KuhinjaSoba : MonoBehaviour
         if(imeObjekta == "SettingsDugme") {
             kontrolaProtokaKrozEkrane.UpaliSettings();
         }else
+        if (imeObjekta == "MiniGamesDugme")
+        {
+            kontrolaProtokaKrozEkrane.UpaliMiniGames();
+        }else
         if (imeObjekta == "DressUpDugme")
         {
             kontrolaProtokaKrozEkrane.UpaliDressUpSobu();

@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// The settings screen (ekran.Settings): its buttons open the language, how-to-play, legal and
-/// support, save, load and subscribe screens; x and Back return to the room it was opened from.
+/// support, load and subscribe screens; x and Back return to the room it was opened from.
 /// </summary>
 public class SettingsEkran : MonoBehaviour
 {
@@ -31,7 +31,6 @@ public class SettingsEkran : MonoBehaviour
             case "LanguageDugme": kontrolaProtoka.UpaliOdabirJezika(); break;
             case "HowToPlayDugme": kontrolaProtoka.UpaliHowToPlay(); break;
             case "LegalAndSupportDugme": kontrolaProtoka.UpaliLeagalandSupport(); break;
-            case "SaveGameDugme": kontrolaProtoka.UpaliSaveGameEkran(); break;
             case "LoadGameDugme": kontrolaProtoka.UpaliLoadGameEkran(); break;
             case "SubscribeDugme": kontrolaProtoka.UpaliSubscribeEkran(); break;
             default: return;
@@ -40,8 +39,9 @@ public class SettingsEkran : MonoBehaviour
     }
 
     /// <summary>
-    /// The HUD click of this screen and the load screen: the press animates the pressed button, and
-    /// the name comes back only when the release lands on the object that was pressed (else "").
+    /// The HUD click of this screen, the load and subscribe screens and the decoration and dress-up
+    /// rooms: the press animates the pressed button, and the name comes back only when the release
+    /// lands on the object that was pressed (else "").
     /// </summary>
     public static string Klik(Camera HudCamera, ref string pritisnut)
     {

@@ -34,8 +34,15 @@ public class xmlParserSubscribe : MonoBehaviour {
 	
 	int brojPom;
 	
-	void Update () {
+	public Camera HudCamera;
+	public KontrolaProtokaKrozEkrane kontrolaProtoka;
+	string pritisnut = string.Empty;
 	
+	// The x and Back return to the settings screen.
+	void Update () {
+		if (SettingsEkran.Klik(HudCamera, ref pritisnut) == "xDugmeSubscribe" || Input.GetKeyUp(KeyCode.Escape)) {
+			kontrolaProtoka.UpaliSettings();
+		}
 	}
 	
 	void OnEnable () {

@@ -6,8 +6,10 @@ namespace Tests
 {
     public class DecorationTests
     {
+        static bool Vidi(string ime) => GameObject.Find(ime) != null;
+
         [Fact]
-        public void SavedChoicesDressTheHouseAndThePetAtStart()
+        public void SavedChoicesDressTheHouseAndThePetAtStartAndTheRoomsAreLeftByBackAndX()
         {
             Game game = TestGame.New();
             PlayerPrefs.SetString("PokazaoNekadIntro", "asd");
@@ -24,6 +26,24 @@ namespace Tests
             Assert.True(pozicije.tepisiFinalKupatilo[1].activeSelf);
             Assert.True(pozicije.kapeListaVeliki[2].activeSelf && pozicije.kapeListaMali[2].activeSelf);
             Assert.False(pozicije.kapeListaVeliki[0].activeSelf);
+
+            // Back and x leave a decoration room for the room it decorates, and the dress-up room for the room it was opened from.
+            foreach (var (soba, ime, decor) in new[] { ("DnevnaSobaDugme", "0.DnevnaSoba2D", "4DecorDnevnaSoba2d"),
+                ("KuhinjaSobaDugme", "1SobaKuhinjaa", "5DecorKuhinjaSoba2d"), ("KupatiloSobaDugme", "2SobaKupatilo2d", "6DecorKupatiloSoba2d"),
+                ("SpavacaSobaDugme", "3SobaSpavaca2d", "7DecorSpavacaSoba2d") })
+            {
+                game.Tap(soba);
+                foreach (var (dugme, ekran) in new[] { ("DecorDugme", decor), ("DressUpDugme", "8ChangeDressUpSoba2d") })
+                {
+                    game.Tap(dugme);
+                    Assert.True(Vidi(ekran), ekran);
+                    game.Key("Escape");
+                    Assert.True(Vidi(ime), ime);
+                    game.Tap(dugme);
+                    game.Tap("xDugme");
+                    Assert.True(Vidi(ime), ime);
+                }
+            }
         }
     
         [Fact]

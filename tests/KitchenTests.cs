@@ -118,9 +118,13 @@ namespace Tests
         }
 
         [Fact]
-        public void TheShopOpensTheMiniGamesAndShowsTheOfferWallWhenThereAreOffers()
+        public void TheHudAndTheShopOpenTheMiniGamesAndTheShopShowsTheOfferWallWhenThereAreOffers()
         {
             Game game = Kuhinja();
+            game.Tap("MiniGamesDugme");
+            Assert.True(Vidi("4MiniGamesEkran"));
+            game.Key("Escape");
+            Assert.True(Vidi("1SobaKuhinjaa"));
             game.Tap("CoinsHolderDugme");
             Assert.False(Vidi("TryOtherGamesDugme"));
             GameObject.Find("Komunikacija").SendMessage("ImaPonudaBee7", "da");

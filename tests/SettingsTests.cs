@@ -18,7 +18,7 @@ namespace Tests
             Game game = TestGame.Main();
             var screens = new (string dugme, string ekran, string nazad)[] { ("LanguageDugme", "8JezikEkran", "xDugme"),
                 ("HowToPlayDugme", "7HowToEkran", "xDugmeHowToPlay"), ("LegalAndSupportDugme", "9LegalAndSupportEkran", "xDugmeLegalAndSupport"),
-                ("LoadGameDugme", "2LoadGameEkran", "xDugmeLoadGame"), ("SaveGameDugme", "1SaveGame", null), ("SubscribeDugme", "0SubscribeEkran", null) };
+                ("LoadGameDugme", "2LoadGameEkran", "xDugmeLoadGame"), ("SubscribeDugme", "0SubscribeEkran", "xDugmeSubscribe") };
             foreach (var s in screens)
             {
                 Tok().UpaliSettings();
@@ -27,7 +27,6 @@ namespace Tests
                 game.Tap(s.dugme);
                 Assert.True(Vidi(s.ekran), s.ekran);
                 Assert.False(Vidi("5SettingsEkran"));
-                if (s.nazad == null) continue;
                 game.Tap(s.nazad);
                 Assert.True(Vidi("5SettingsEkran"), s.nazad);
             }
@@ -37,6 +36,9 @@ namespace Tests
             Assert.False(Vidi("5SettingsEkran"));
             Assert.True(Vidi("0.DnevnaSoba2D"));
             Tok().UpaliOdabirJezika();
+            game.Key("Escape");
+            Assert.True(Vidi("5SettingsEkran"));
+            game.Tap("SubscribeDugme");
             game.Key("Escape");
             Assert.True(Vidi("5SettingsEkran"));
             game.Key("Escape");

@@ -21,6 +21,7 @@ namespace Host
             GameObject dressUp = m.Room(ime_sobe.DresUp);
             var velika = Kit.Script<DressUpSoba>(Kit.Obj("8ChangeDressUpSoba2dVelika", dressUp));
             var mala = Kit.Script<DressUpSoba>(Kit.Obj("8ChangeDressUpSoba2dMala", dressUp, false));
+            foreach (GameObject soba in new[] { dnevna.gameObject, kuhinja.gameObject, kupatilo.gameObject, spavaca.gameObject, dressUp }) Kit.Button("xDugme", soba);
 
             var pozicije = Object.FindObjectOfType<PozicijePandePoSobama>() ?? Wiring.Named("PozicijePandePoSobama").GetComponent<PozicijePandePoSobama>();
             pozicije.dnevna = dnevna;

@@ -14,7 +14,7 @@ namespace Host
             m.Tekst("SettingsNaslov", settings, 120);
             Kit.Button("xDugmeSettings", settings);
             var dugmici = new (string ime, int tekst)[] { ("LanguageDugme", 111), ("HowToPlayDugme", 112), ("LegalAndSupportDugme", 113),
-                ("SaveGameDugme", 114), ("LoadGameDugme", 115), ("SubscribeDugme", 119) };
+                ("LoadGameDugme", 115), ("SubscribeDugme", 119) };
             foreach (var d in dugmici) m.Tekst(d.ime + "Tekst", Kit.Button(d.ime, settings), d.tekst);
 
             // The flags of the languages that src/Resources ships, in JezikEkran's ImenaLok order.
@@ -53,6 +53,7 @@ namespace Host
             foreach (TextMesh t in sub.Tekstovi) t.gameObject.AddComponent<MeshRenderer>();
             sub.nameTXT = Polje("nameTXT", subscribe);
             sub.emailTXT = Polje("emailTXT", subscribe);
+            Kit.Button("xDugmeSubscribe", subscribe);
 
             // Komunikacija reports the number of saves to the object "SaveGame"; Yes in AreYouSureToLoad loads the newest.
             GameObject load = Kit.Script<LoadGameEkran>("SaveGame", m.Screen(ekran.LoadEkran));

@@ -951,6 +951,7 @@ public class DnevnaSoba : MonoBehaviour
 	private void ProveriBrojPrikazanihKovcega()
 	{
 		// Once two videos have been watched, the chest stays hidden and no ads are requested.
+		StopCoroutine("ProveriZaKovceg");
 		if (brojOdgledanihVidea < 2)
 		{
 			StartCoroutine("ProveriZaKovceg");
@@ -1055,6 +1056,7 @@ public class DnevnaSoba : MonoBehaviour
     {
         // With stock left, one potion is taken off and saved before the energy change. With none
         // left, the tap opens the fridge screen instead.
+        kolicinaNamirnicaPotions = PlayerPrefsX.GetIntArray("kolicinaNamirnicaPotions",0,4);
         if (kolicinaNamirnicaPotions[0] > 0)
         {
             zvuci.PustiZvuk(59);
@@ -1094,6 +1096,7 @@ public class DnevnaSoba : MonoBehaviour
     private void KliknutoHealthPotionsDugme()
     {
         // Same flow as the sleep potion, using the health count at index 2.
+        kolicinaNamirnicaPotions = PlayerPrefsX.GetIntArray("kolicinaNamirnicaPotions",0,4);
         if (kolicinaNamirnicaPotions[2] > 0)
         {
             zvuci.PustiZvuk(59);

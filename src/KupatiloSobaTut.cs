@@ -54,7 +54,7 @@ public class KupatiloSobaTut : MonoBehaviour {
         podigniZavesu = false;
         // pocPozZavesa is captured in Awake, which runs before the first enable.
         zavesa.position = pocPozZavesa;
-        // Fixed lowered curtain target; its raised target is the position captured in Start.
+        // Fixed lowered curtain target; its raised target is the position captured in Awake.
         krajnjaPozZavesa = new Vector3(0.0f, -0.94f, -0.238f);
 
 		PustiAnimacijuAkojeEnergijaSobePuna ();

@@ -195,10 +195,14 @@ public class NameYourPat : MonoBehaviour {
             }
             else if (keyboard.text.Length > 0)
             {
-                // 14 or more characters are cut to 13 and saved, but the label keeps showing the
-                // previous text.
+                // 14 or more characters are cut to 13, shown and saved.
                 imeSlona = keyboard.text.ToString().Substring(0, 13);
+                imeSlonaTXT.text = imeSlona;
                 PlayerPrefs.SetString("imePande", imeSlona);
+                if (PlayerPrefs.GetString("jezik", "Engleski") == "Arapski")
+                {
+                    imeSlonaTXT.text = ArabicFixer.Fix(imeSlonaTXT.text);
+                }
 
             }
             else if (keyboard.text.Length <= 0)

@@ -35,12 +35,15 @@ namespace Tests
         {
             Game game = InBathroom(("trenutnaVrednostCistoce", 0));
             Assert.True(KontrolaEnergija.prljavJe);
-            int poeni = PlayerPrefs.GetInt("TrenutniPoeni", 10);
+            int poeni = PlayerPrefs.GetInt("TrenutniPoeni", 10), koini = CoinsKontroler.brojKoina;
             game.Drag("Sapunce", "drzacPeneMala");
             Assert.NotEqual(0, GameObject.Find("drzacPeneMala").transform.childCount);
             game.Drag("Tush", "drzacPeneMala");
             Assert.False(KontrolaEnergija.prljavJe);
             Assert.Equal(poeni + 25, PlayerPrefs.GetInt("TrenutniPoeni"));
+            game.Wait(1);
+            Assert.True(GameObject.Find("15IpakResavaProblemDijalog").activeInHierarchy);
+            Assert.Equal(koini + 100, CoinsKontroler.brojKoina);
         }
 
         [Fact]

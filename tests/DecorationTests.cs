@@ -38,7 +38,8 @@ namespace Tests
             // Level 3 unlocks a hat and a living-room wall.
             Assert.Equal("1", GameObject.Find("brojkaNotifDecor").GetComponent<TextMesh>().text);
             Assert.Equal("1", GameObject.Find("brojkaNotifDress").GetComponent<TextMesh>().text);
-            Assert.Equal(0, Wiring.Named("5DecorKuhinjaSoba2d").GetComponent<DecorKuhinjaSoba>().PrebrojNotifKuhinja());
+            game.Swipe("left");
+            Assert.Null(GameObject.Find("notifDecor"));
         }
     }
 }

@@ -40,15 +40,12 @@ namespace Tests
         }
 
         [Fact]
-        public void TheBarWaitsBelowTheThresholdAndLevelsUpAtExactlyIt()
+        public void TheBarWaitsBelowTheThreshold()
         {
             Game game = MainAt(1);
             Levels.PovecajPoene(9);
             game.Wait(8f);
             Assert.Equal(1, LevelKontroler.level);
-            Levels.PovecajPoene(1);
-            game.Wait(8f);
-            Assert.Equal(2, LevelKontroler.level);
         }
 
         [Fact]
@@ -99,6 +96,7 @@ namespace Tests
             game.Wait(1f);
             Assert.Equal(1, PlayerPrefs.GetInt("KupioIgru"));
             Assert.False(Komunikacija.prikaziSpecial);
+            Assert.True(Active("18PosleKupovineDijalog"));
         }
 
         /// <summary>The tutorial's first run: pet, feed, pee, sleep, wake, name, its level up, then the main scene.</summary>

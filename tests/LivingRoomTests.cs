@@ -108,6 +108,9 @@ namespace Tests
             Assert.False(KontrolaEnergija.bolestanJe);
             Assert.False(GameObject.Find("17BolestanDijalog") != null);
             Assert.Equal(0, Potions[2]);
+            // The room's own button, still shown, now finds the stock empty.
+            game.Tap("HealthDnevnaSobaPotionsDugme");
+            Assert.True(GameObject.Find("15FriziderEkran").activeInHierarchy);
             Assert.Equal(1, Achievement(25));
         }
 
@@ -129,8 +132,6 @@ namespace Tests
         [Fact]
         public void TheGiftChestVideoPaysCoinsAndHidesAfterTwo()
         {
-            DnevnaSoba.brojOdgledanihVidea = 0;
-            Komunikacija.kupljeno = false;
             Game game = TestGame.Main();
             game.Wait(2);
             game.Tap("KovcegCeoDugme");
@@ -139,12 +140,13 @@ namespace Tests
             game.Tap("OKDugme");
             Assert.Equal(600, PlayerPrefs.GetInt("brojKoina"));
             Assert.Equal("600", GameObject.Find("brojCoinaTxt").GetComponent<TextMesh>().text);
-            game.Wait(9);
             game.Tap("KovcegCeoDugme");
             Assert.Equal(700, CoinsKontroler.brojKoina);
             Assert.Null(GameObject.Find("KovcegCeoDugme"));
             game.Tap("xDugmeRewardDijalog");
             Assert.False(KontrolaDijaloga.aktivanDijalog);
+            game.Wait(8);
+            Assert.Null(GameObject.Find("KovcegCeoDugme"));
         }
 
         [Fact]
@@ -256,18 +258,6 @@ namespace Tests
             protok.SendMessage("UpaliPermisujuNotifikacijeDijalog");
             game.Wait(1.1f);
             Assert.False(KontrolaDijaloga.aktivanDijalog);
-        }
-
-        [Fact]
-        public void WashingADirtyPetPaysTheCoinReward()
-        {
-            Game game = Closed(0, ("ScenaSminkanjeAktivna", 1), ("trenutnaVrednostCistoce", 0)); // a start in the bathroom
-            int koini = CoinsKontroler.brojKoina;
-            game.Drag("Sapunce", "drzacPeneMala");
-            game.Drag("Tush", "drzacPeneMala");
-            game.Wait(1);
-            Assert.True(GameObject.Find("15IpakResavaProblemDijalog").activeInHierarchy);
-            Assert.Equal(koini + 100, CoinsKontroler.brojKoina);
         }
     }
 }

@@ -5,15 +5,8 @@ using Xunit;
 
 namespace Tests
 {
-    public class MiniGamesTests : System.IDisposable
+    public class MiniGamesTests
     {
-        /// <summary>A test that ends inside a mini game leaves the main scene's return flags as the game would: clear them for the next test.</summary>
-        public void Dispose()
-        {
-            KontrolaProtokaKrozEkrane.izMiniIgrica = false;
-            ToTiredDijalog.upaliMiniGames = false;
-        }
-
         /// <summary>The main scene with the mini-games menu open (as its button in a room opens it).</summary>
         static Game Meni()
         {
@@ -23,10 +16,9 @@ namespace Tests
             return game;
         }
 
-        /// <summary>The Flappy scene in an unpaid game (a purchase test leaves the static <c>Komunikacija.kupljeno</c> set, which hides the revive offer).</summary>
+        /// <summary>The Flappy scene, opened from the mini-games menu.</summary>
         static Game Flappy()
         {
-            Komunikacija.kupljeno = false;
             Game game = Meni();
             game.Tap("Igra6");
             game.Wait(1f);

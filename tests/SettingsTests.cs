@@ -110,7 +110,6 @@ namespace Tests
         [Fact]
         public void TheFullGamePurchaseStaysUnpaid()
         {
-            Komunikacija.kupljeno = Komunikacija.prikaziSpecial = false;
             Game game = TestGame.Main();
             Tok().UpaliBuyFullGame();
             game.Wait(0.5f);
@@ -123,11 +122,6 @@ namespace Tests
             Assert.False(Komunikacija.kupljeno);
             Assert.Equal(0, PlayerPrefs.GetInt("KupioIgru", 0));
             Assert.False(Vidi("18PosleKupovineDijalog"));
-
-            GameObject.Find("Komunikacija").GetComponent<Komunikacija>().KupioInApp("");
-            game.Wait(1f);
-            Assert.True(Vidi("18PosleKupovineDijalog"));
-            Assert.Equal(1, PlayerPrefs.GetInt("KupioIgru"));
         }
     
         [Fact]

@@ -65,7 +65,7 @@ namespace Host
             m.Tekst("YesTekst", sure.transform.Find("YesDugme").gameObject, 134);
             m.Tekst("NoTekst", sure.transform.Find("NoDugme").gameObject, 135);
 
-            // The full-game screen, its showcase and the special offer; their buy buttons blink.
+            // The full-game screen and its showcase; its buy button blinks.
             GameObject buy = m.Screen(ekran.BuyFullGame);
             var buyEkran = Kit.Script<BuyFullGameEkran>(buy);
             // BuyEkranAnimacije plays the avatar showcase of this screen (BuyFullGameEkran's own copy is not started).
@@ -75,14 +75,6 @@ namespace Host
             buyEkran.BuyDugme = Kit.Button("BuyFullGameDugme", buy);
             m.Tekst("BuyFullGameNaslov", buy, 137);
             m.Tekst("BuyFullGameTekst", buyEkran.BuyDugme, 138);
-
-            GameObject offer = m.Screen(ekran.SpecialOffer);
-            var offerEkran = Kit.Script<SpecialOfferDijalog>(offer);
-            Kit.Button("xDugmeBuyFullGame", offer);
-            offerEkran.BuyDugme = Kit.Button("BuySpecialDugme", offer);
-            offerEkran.cenaTrenutna = Kit.Text("cenaTrenutna", offer).GetComponent<TextMesh>();
-            offerEkran.cenaSaPopustom = Kit.Text("cenaSaPopustom", offer).GetComponent<TextMesh>();
-            m.Tekst("SpecialOfferNaslov", offer, 139);
 
             // The dialogs of this part, by DijalogKoji.
             GameObject install = m.Dialog(DijalogKoji.InstallAppDijalog);

@@ -68,6 +68,7 @@ namespace Host
             Wiring.Array(s, "zvuci", "ZvukShare");
             var foto = Kit.Script<ScreenShotKontrolerSminkanje>(Kit.Obj("ScreenShotKontrolerSminkanje"));
             foto.slika = s.slika;
+            foto.SlikanaSlika1 = s.matGlavni = new Material((Shader)null) { name = "SlikanaSlika1" };
             foto.sminkanjeEkran = ekran;
             foto.shareEkran = share;
             // The main scene's navigation is not in this scene: the share screen above takes its place.

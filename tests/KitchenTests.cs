@@ -9,9 +9,6 @@ namespace Tests
         /// <summary>A later run with these needs saved, in the kitchen.</summary>
         static Game Kuhinja(int glad = 45, int kupatilo = 43, int zdravlje = 25)
         {
-            Frizider7Potions.shopIzFrizidera = PapirKamenMakazeSoba.shopIzPKM = false;
-            ShopZaCoinsEkran.tryOtherGames = ShopZaCoinsEkran.miniGamesIzShopa = false;
-            ToTiredDijalog.upaliMiniGames = SpavacaSoba.FriziderIzSpavaceSobe = false;
             Game game = TestGame.New();
             PlayerPrefs.SetString("PokazaoNekadIntro", "asd");
             PlayerPrefs.SetInt("EnergijaKuhinja", glad);

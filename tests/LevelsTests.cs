@@ -103,7 +103,6 @@ namespace Tests
         [Fact]
         public void TheTutorialLeadsThroughTheRoomsToTheMainScene()
         {
-            KontrolaProtokaKrozEkraneTut.skipovaoTut = false;
             Game game = TestGame.New().Start();
             game.Hold("GlavaKol", 2f);
             game.Tap("KuhinjaSobaDugme");
@@ -129,7 +128,6 @@ namespace Tests
         [Fact]
         public void SkippingTheTutorialNamesThePetWithoutTheReward()
         {
-            KontrolaProtokaKrozEkraneTut.skipovaoTut = false;
             Game game = TestGame.New().Start();
             game.Tap("SkipDugme");
             game.Tap("OkDugme");

@@ -157,7 +157,6 @@ namespace Tests
         [Fact]
         public void SelfiePinchScalesTwistTurnsPauseFreezesAndResetRestores()
         {
-            SlikanjeSaKameru.klinkuoNaDugme = false;
             Game game = TestGame.Main();
             game.Tap("SlikajSeDugme");
             game.Tap("Tutorijal");
@@ -189,7 +188,6 @@ namespace Tests
         [Fact]
         public void RecordButtonShowsStartsAndStopsAndOpensTheShareModalWithTheCaption()
         {
-            EveryPlayKontrola.snimaSe = false;
             Game game = TestGame.Main();
             PlayerPrefs.SetString("jezik", "Francuski");
             string modal = null;

@@ -49,9 +49,7 @@ namespace Tests
         public void LanguagePickChangesTheTextsAndIsKeptForTheNextStart()
         {
             string data = TestGame.NewDataFolder();
-            Game game = TestGame.New(data);
-            PlayerPrefs.SetString("PokazaoNekadIntro", "asd");
-            game.Start();
+            Game game = TestGame.Main(data);
             Tok().UpaliOdabirJezika();
             game.Wait(0.5f);
             game.Tap("JezikDugme1");
@@ -93,9 +91,7 @@ namespace Tests
             string data = TestGame.NewDataFolder();
             File.WriteAllLines(data + "/playerInfo1.dat", new[] { "int brojKoina 1" });
             File.WriteAllLines(data + "/playerInfo2.dat", new[] { "int brojKoina 1234", "int TrenutniLevel 3", "int EnergijaKuhinja 99", "string OstavljenDaSpava ne" });
-            Game game = TestGame.New(data);
-            PlayerPrefs.SetString("PokazaoNekadIntro", "asd");
-            game.Start();
+            Game game = TestGame.Main(data);
             Tok().UpaliLoadGameEkran();
             game.Wait(0.5f);
             game.Tap("LoadDugme");

@@ -36,9 +36,9 @@ namespace Tests
         }
 
         /// <summary>A later run (the intro was shown once before): the start leads to the main scene.</summary>
-        public static Game Main()
+        public static Game Main(string data = null)
         {
-            Game game = New();
+            Game game = New(data);
             UnityEngine.PlayerPrefs.SetString("PokazaoNekadIntro", "asd");
             return game.Start();
         }

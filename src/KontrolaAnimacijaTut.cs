@@ -49,9 +49,10 @@ public class KontrolaAnimacijaTut : MonoBehaviour {
     {
         // Turns the animator number into the index of the matching entry. With duplicate numbers
         // the last match is used.
+        int broj = anim;
         for (int a = 0; a < niz_animacija.Length; a++)
         {
-            if (anim == niz_animacija[a].brojka_animacije)
+            if (broj == niz_animacija[a].brojka_animacije)
             {
                 anim = a;
             }
@@ -553,7 +554,7 @@ public class KontrolaAnimacijaTut : MonoBehaviour {
 	}
 
 	public void BolestanJeNece() {
-        if ( trenutnaAnimacija != 71)
+        if ( niz_animacija[trenutnaAnimacija].brojka_animacije != 71)
         {
             StopCoroutine("Cekaj");
             PustiAnimacijuBre(71);

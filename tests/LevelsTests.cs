@@ -1,3 +1,4 @@
+using System.Linq;
 using Host;
 using UnityEngine;
 using Xunit;
@@ -123,6 +124,26 @@ namespace Tests
             Assert.Equal(1, Application.loadedLevel);
             Assert.Equal("Bamboo", PlayerPrefs.GetString("imePande"));
             Assert.Equal(600, PlayerPrefs.GetInt("brojKoina"));
+        }
+
+        /// <summary>The tutorial's clips are found by their animator numbers, here in a table with one more entry at its head.</summary>
+        [Fact]
+        public void TheTutorialPlaysEachClipByItsNumber()
+        {
+            Game game = TestGame.New().Start();
+            Object.FindObjectOfType<KontrolaAnimacijaTut>().niz_animacija = Enumerable.Range(0, 91).Select(i => new KontrolaAnimacijaTut.Animacija
+                { ime_animacije = "anim" + i, brojka_animacije = i == 0 ? 90 : i - 1, duzina_animacije = 2f }).ToArray();
+            Animator pet = GameObject.Find("PandaMala").GetComponent<Animator>();
+            game.Hold("GlavaKol", 2f);
+            game.Tap("KuhinjaSobaDugme");
+            game.Drag("HranaFruits", "pozicijaUsta");
+            game.Tap("KupatiloSobaDugme");
+            game.Wait(1f);
+            Assert.Equal(29, pet.GetInteger("BrojAnimacije"));
+            game.Wait(7f);
+            game.Tap("SpavacaSobaDugme");
+            game.Tap("LampaCol");
+            Assert.Equal(46, pet.GetInteger("BrojAnimacije"));
         }
 
         [Fact]

@@ -282,6 +282,10 @@ public class KuhinjaSobaTut : MonoBehaviour
                 // Advances the tutorial to the bathroom step.
                 energije.ZavrsioKuhinju();
             }
+            else
+            {
+                hranaJedna.position = pocetnaPozHrana;
+            }
         }
         else
         {

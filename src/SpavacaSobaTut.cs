@@ -44,6 +44,10 @@ public class SpavacaSobaTut : MonoBehaviour
 		Panda3DModel.position = PozicijePandePoSobamaTut.PozSpavacaSoba;
 		AktivnoDugmeZaSobu.SetActive(true);
 		ProveriSpavanje();
+		// Leaving the room stops its coroutines, so a lamp wait or a pending name screen starts
+		// again on the next visit.
+		if (!mozeKlikNaLampu) StartCoroutine("CekajDaSeNaspava");
+		if (zavrsioTut) StartCoroutine("UkljuciNameIliSledecuScenu");
 	}
 	
 	void OnDisable()
@@ -71,7 +75,7 @@ public class SpavacaSobaTut : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// A sleeping panda with room energy at 100 or more wakes with grey light; below 100 it keeps
+	/// A sleeping panda with room energy at 100 or more wakes with the light on; below 100 it keeps
 	/// sleeping in the dark.
 	/// </summary>
 	void ProveriSpavanje()
@@ -83,7 +87,7 @@ public class SpavacaSobaTut : MonoBehaviour
 			if (energije.VratiEnergijuSpavaca() >= 100)
 			{
 				Debug.Log ("naspavao se");
-				RenderSettings.ambientLight = Color.gray;
+				RenderSettings.ambientLight = Color.white;
 				spavaAvatar = false;
 				UgasenoSvetlo = false;
 				animacije.NaspavaoSe();
@@ -220,6 +224,7 @@ public class SpavacaSobaTut : MonoBehaviour
 				spavaAvatar = false;
 				UgasenoSvetlo = false;
 				
+				zavrsioTut = true;
 				StartCoroutine("UkljuciNameIliSledecuScenu");
 				
 			}

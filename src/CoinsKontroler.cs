@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Holds the coin balance and animates displayed counters toward it. The displayed value, not the
-/// target, is what gets saved.
+/// target, is what the counting saves; a pause saves the target.
 /// </summary>
 public class CoinsKontroler : MonoBehaviour
 {
@@ -107,7 +107,8 @@ public class CoinsKontroler : MonoBehaviour
                 brojCoinaTextovi[i].text = trenutnoPrikazanBroj.ToString();
             }
 
-            // Saving the shown value means quitting mid-animation stores a partial total.
+            // Saving the shown value means quitting mid-animation without a pause stores a partial
+            // total.
             PlayerPrefs.SetInt("brojKoina", trenutnoPrikazanBroj);
         }
         else if (trenutnoPrikazanBroj > brojKoina && Time.time - vremePromene > 0.01f)
@@ -142,8 +143,12 @@ public class CoinsKontroler : MonoBehaviour
 
     void OnApplicationPause(bool paused)
     {
-        // On resume, reloads the saved total and snaps the display to it, dropping any unfinished
-        // animation.
+        // On pause the target is saved, so the counting not yet done is kept. On resume, reloads
+        // the saved total (with what the activity added meanwhile) and snaps the display to it.
+        if (pauza && paused)
+        {
+            PlayerPrefs.SetInt("brojKoina", brojKoina);
+        }
         if (pauza && !paused)
         {
             brojKoina = PlayerPrefs.GetInt("brojKoina", 500);

@@ -787,7 +787,7 @@ public class LevelKontroler : MonoBehaviour {
 	}
 
 	private void PodesavanjeTekstovaLevelPlus(){
-		if(_pomlevel<=maksimalniLevel){
+		if(_pomlevel<maksimalniLevel){
 			_pomlevel++;
 		}
 		else{

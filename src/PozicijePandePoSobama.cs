@@ -457,6 +457,7 @@ public class PozicijePandePoSobama : MonoBehaviour {
         int zavesaKupatilo = PlayerPrefs.GetInt("SelektovanaZavesaKupatilo", 0);
         int tepihFinal = PlayerPrefs.GetInt("SelektovanTepihKupatilo", 0);
 
+        PrebaciSlikuOblikTepiha(tepihKupatilo);
         PrebaciSlikuLavabo(lavaboKupatilo);
         PrebaciSlikuSolja(soljaKupatilo);
         PrebaciSlikuZidKupatilo(zidKupatilo);

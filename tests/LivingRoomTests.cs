@@ -159,6 +159,18 @@ namespace Tests
         }
 
         [Fact]
+        public void ASecondChestVideoWhileTheFirstRewardIsStillCountedKeepsBoth()
+        {
+            Game game = TestGame.Main();
+            game.Wait(2);
+            game.Tap("KovcegCeoDugme");
+            game.Tap("KovcegCeoDugme");
+            game.Wait(4);
+            Assert.Equal(700, CoinsKontroler.brojKoina);
+            Assert.Equal(700, PlayerPrefs.GetInt("brojKoina"));
+        }
+
+        [Fact]
         public void TheMagicCarrotShowsItsDialogOnceAndPlaysACameraEffect()
         {
             Game game = TestGame.Main();

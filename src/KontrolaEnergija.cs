@@ -369,6 +369,8 @@ public class KontrolaEnergija : MonoBehaviour
 				int smanji = (int)razlikaTrenutnoVremeZaR.TotalSeconds / sekundeZaSmanjenjeDnevna;
 				SmanjiEnergijuDnevna(smanji);
 			}
+        poceoMiniIgricu = false;
+        odigraoMiniIgricu = false;
 		// The games counter is reset here, so the reward is paid once per return.
 		brojacPartijaMiniGames = 0;
 

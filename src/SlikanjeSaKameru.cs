@@ -65,14 +65,16 @@ public class SlikanjeSaKameru : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Assumes StartCamera has created TeksturaKamera; disabling before that would throw.
+	/// TeksturaKamera stays null until StartCamera creates it, and on a device without a camera.
 	/// </summary>
 	void OnDisable () {
 		if (stroka != null){
 			stroka.SetActive(true);
 		}
 		KameraAktivna = false;
-		TeksturaKamera.Stop();
+		if (TeksturaKamera != null){
+			TeksturaKamera.Stop();
+		}
 	}
 	
 	IEnumerator StartCamera(){
@@ -81,7 +83,7 @@ public class SlikanjeSaKameru : MonoBehaviour {
 		
 		SlikaPrava.SetActive(false);
 		WebCamDevice[] devices = WebCamTexture.devices;
-		// Failures are only logged, so the wait loop below still runs on TeksturaKamera.
+		// Failures are logged and end the start, so the wait loop below never runs without a camera.
 		try{
 			if (WebCamTexture.devices != null){
 				deviceName =  devices[red_brojKamere].name;
@@ -99,6 +101,7 @@ public class SlikanjeSaKameru : MonoBehaviour {
 		}
 		catch (System.Exception e){
 			Debug.Log(e.ToString());
+			yield break;
 		}
 		
 		// The texture reports a tiny placeholder size until the first frame arrives, so height
@@ -166,7 +169,9 @@ public class SlikanjeSaKameru : MonoBehaviour {
 				TutorijalDeo1.SetActive(false);
 			}
 			else{
-				TeksturaKamera.Stop();
+				if (TeksturaKamera != null){
+					TeksturaKamera.Stop();
+				}
 				kontrolaProtoka.UpaliPrethodnuSobu();
 			}
 		}
@@ -207,7 +212,9 @@ public class SlikanjeSaKameru : MonoBehaviour {
 				}
 				else if (final == "BackDugme"){
 					kojiZvuk.PustiZvuk(0);
-					TeksturaKamera.Stop();
+					if (TeksturaKamera != null){
+						TeksturaKamera.Stop();
+					}
 					kontrolaProtoka.UpaliPrethodnuSobu();
 				}
 				else if (final == "HelpDugme"){

@@ -112,7 +112,8 @@ public class ShareSlikeEkranSminkanje : MonoBehaviour
 
 	/// <summary>
 	/// Callers check File.Exists first, because ReadAllBytes throws on a missing file. primarni
-	/// true targets slika/matGlavni, false targets slika2/matGlavni2.
+	/// true targets slika/matGlavni, false targets slika2/matGlavni2. The texture it replaces is
+	/// destroyed.
 	/// </summary>
 	private void PromeniMaterijal(string putanjaNew, bool primarni)
 	{
@@ -132,11 +133,13 @@ public class ShareSlikeEkranSminkanje : MonoBehaviour
 			// Width comes from ScreenShotKontrolerSminkanje.odnosShareSlika, not from this
 			// texture. For example, 0.75 gives a 4.5 x 6 quad.
 			slika.transform.localScale = new Vector3(6 * ScreenShotKontrolerSminkanje.odnosShareSlika, 6, 0.1f);
+			Destroy(matGlavni.mainTexture);
 			matGlavni.mainTexture = texture;
 		}
 		else
 		{
 			slika2.transform.localScale = new Vector3(6 * ScreenShotKontrolerSminkanje.odnosShareSlika, 6, 0.1f);
+			Destroy(matGlavni2.mainTexture);
 			matGlavni2.mainTexture = texture;
 		}
 	}
@@ -351,8 +354,7 @@ public class ShareSlikeEkranSminkanje : MonoBehaviour
 		else if (imeObjekta == "InstagramDugme")
 		{
 			PustiZvuk(0);
-			// Frees assets nothing references any more, such as textures that PromeniMaterijal
-			// replaced on the two materials.
+			// Frees assets nothing references any more.
 			Resources.UnloadUnusedAssets();
 			StartCoroutine(ShareSlikeStaroInstagram());
 		}

@@ -162,7 +162,7 @@ namespace Tests
         }
 
         [Fact]
-        public void TheMakeupPhotoOpensItsShareScreenAndXGoesBackToTheMenu()
+        public void TheMakeupPhotoOpensItsShareScreenXGoesBackAndBrowsingFreesReplacedTextures()
         {
             Game game = InMakeup();
             game.Tap("ScreenshotDugme");
@@ -173,6 +173,15 @@ namespace Tests
             game.Tap("xDugme");
             Assert.NotNull(GameObject.Find("SminkanjeEkran"));
             Assert.Equal(10, Application.loadedLevel);
+            // Browsing a second photo frees each texture it replaces.
+            game.Tap("ScreenshotDugme");
+            game.Wait(1f);
+            var share = Object.FindObjectOfType<ShareSlikeEkranSminkanje>();
+            Texture skrivena = share.matGlavni2.mainTexture, prikazana = share.matGlavni.mainTexture;
+            game.Tap("StrelicaLevoDugme");
+            game.Tap("StrelicaDesnoDugme");
+            Assert.True(skrivena == null && prikazana == null);
+            Assert.NotNull(share.matGlavni.mainTexture);
         }
 
         [Fact]

@@ -19,7 +19,7 @@ public class KontrolaModelaSlikanje : MonoBehaviour {
 	private float PocetnoRastojanje;
 	private float pocetnaDuzina;
 	private float pocetnaVisina;
-	private float PocetnaRotacija;
+	private Quaternion PocetnaRotacija;
 	private float PocetniUgao;
 	private float PocetniScale =2;
 	private bool poceoPomeranje;
@@ -37,7 +37,7 @@ public class KontrolaModelaSlikanje : MonoBehaviour {
 	void Start () {
 		pocetnaPozAvatara = Avatar.localPosition;
 
-		PocetnaRotacija=Avatar.rotation.eulerAngles.x;
+		PocetnaRotacija=Avatar.rotation;
 	}
 	void OnEnable(){
 		modelCollider.SetActive(true);
@@ -115,6 +115,9 @@ public class KontrolaModelaSlikanje : MonoBehaviour {
 						if(rez=="3DModel"){
 							Debug.Log("DrugiDole");
 							PozicijaDrugiTouch = Camera.main.ScreenToWorldPoint(new Vector3(Input.GetTouch(1).position.x,Input.GetTouch(1).position.y,1.771251f));
+							// The drag restarts from where the first finger and the model are now.
+							PozicijaPrviTouch = Camera.main.ScreenToWorldPoint(new Vector3(Input.GetTouch(0).position.x,Input.GetTouch(0).position.y,1.771251f));
+							PocetnaPozicijaAvatara = Avatar.position;
 
 
 						pocetnaDuzina = PozicijaDrugiTouch.x-PozicijaPrviTouch.x;
@@ -126,7 +129,7 @@ public class KontrolaModelaSlikanje : MonoBehaviour {
 						// Capturing scale and rotation at the second touch makes later pinch and
 						// twist relative, so the model does not jump.
 						PocetniScale =  AvatarDete.localScale.x;
-						PocetnaRotacija = Avatar.rotation.eulerAngles.x;
+						PocetnaRotacija = Avatar.rotation;
 						JedanDole = false;
 						DvaDole = true;
 					
@@ -146,8 +149,8 @@ public class KontrolaModelaSlikanje : MonoBehaviour {
 			rez = string.Empty;
 		}		
 		else if(Input.touchCount == 1){ 
-			// Lifting one of two fingers drops back to dragging, but the drag still uses the start
-			// point of the first touch.
+			// Lifting one of two fingers drops back to dragging, from the first touch's point when
+			// the second one went down.
 			JedanDole = true;
 			DvaDole = false;
 		}
@@ -181,9 +184,9 @@ public class KontrolaModelaSlikanje : MonoBehaviour {
 			float angle =  Mathf.Atan2(visina, duzina) * 180.0f / Mathf.PI;
 			
 
-			// The change in the angle between the fingers, in degrees, is added to the x rotation
-			// captured when the second finger went down.
-			Avatar.rotation =  Quaternion.Euler(PocetnaRotacija+(angle-PocetniUgao),Avatar.rotation.eulerAngles.y,Avatar.rotation.eulerAngles.z);
+			// The change in the angle between the fingers, in degrees, turns the rotation captured
+			// when the second finger went down around the x axis.
+			Avatar.rotation =  Quaternion.Euler(angle-PocetniUgao,0,0)*PocetnaRotacija;
 		}
 		}
 	}

@@ -186,6 +186,35 @@ namespace Tests
         }
 
         [Fact]
+        public void SelfiePinchAfterADragStartsWhereTheFingersAreAndATwistPastAQuarterTurnHolds()
+        {
+            Game game = TestGame.Main();
+            game.Tap("SlikajSeDugme");
+            game.Tap("Tutorijal");
+            KontrolaModelaSlikanje kontrola = Object.FindObjectOfType<KontrolaModelaSlikanje>();
+            GameObject telo = game.Find("3DModel");
+            float skala = kontrola.AvatarDete.localScale.x;
+            Vector2 p = Game.ScreenPoint(telo);
+            Input.MovePointer(p, telo);
+            Input.Press();
+            game.Wait(0.01f);
+            Input.MovePointer(p + new Vector2(0, 50), telo);
+            game.Wait(0.01f);
+            Input.SetExtraTouches(new Touch { fingerId = 1, position = p + new Vector2(100, 50), phase = TouchPhase.Began });
+            game.Wait(0.01f);
+            Assert.Equal(skala, kontrola.AvatarDete.localScale.x, 3);
+            Assert.True(kontrola.Avatar.rotation == Quaternion.identity);
+            Input.SetExtraTouches(new Touch { fingerId = 1, position = p + new Vector2(-100, 150), phase = TouchPhase.Moved });
+            for (int frame = 0; frame < 2; frame++)
+            {
+                game.Wait(0.01f);
+                Assert.True(kontrola.Avatar.rotation == Quaternion.Euler(135f, 0f, 0f));
+            }
+            Input.SetExtraTouches();
+            Input.Release();
+        }
+
+        [Fact]
         public void RecordButtonShowsStartsAndStopsAndOpensTheShareModalWithTheCaption()
         {
             Game game = TestGame.Main();

@@ -78,6 +78,10 @@ public class KontrolaCetkice : MonoBehaviour
 		{
 			prljaviSuMuZubi = true;
 		}
+		else
+		{
+			prljaviSuMuZubi = false;
+		}
 		if (brojZvezdica < 25)
 		{
 			uopsteNisuPrljavi = false;

@@ -265,7 +265,7 @@ public class DnevnaSoba : MonoBehaviour
                 {
                     ZavrsiSwipePrazno();
                 }
-                else if (pratiGlavom && !KontrolaEnergija.bolestanJe)
+                else if (pratiGlavom)
                 {
                     pratiGlavom = false;
 

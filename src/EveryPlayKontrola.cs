@@ -61,7 +61,7 @@ public class EveryPlayKontrola : MonoBehaviour
 
     void Proveri()
     {
-        if (Everyplay.IsSupported() && Everyplay.IsRecordingSupported())
+        if (Komunikacija.everyPlaySpreman && Everyplay.IsSupported() && Everyplay.IsRecordingSupported())
         {
             Debug.Log("************ Podrzan KAMKORDE ********** " + Everyplay.IsSupported());
             recordDugme.SetActive(true);

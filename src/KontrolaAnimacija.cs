@@ -523,7 +523,8 @@ public class KontrolaAnimacija : MonoBehaviour {
 			if (brojIdleUmoran == 2) {
 				StopCoroutine("Cekaj");
 				PustiAnimacijuBre(22);
-				brojIdleUmoran = 0;
+				// The increment below makes it 0, so the next 22 is again three idles on.
+				brojIdleUmoran = -1;
 			}
 			else {
 				StopCoroutine("Cekaj");
@@ -563,7 +564,8 @@ public class KontrolaAnimacija : MonoBehaviour {
             // brojIdleStandardan is zeroed by touches and most actions, so the special idle only
             // appears after a long stretch without input.
             if (brojIdleStandardan == 5) {
-                brojIdleStandardan = 0;
+                // The increment below makes it 0, so the next 18 is again six idles on.
+                brojIdleStandardan = -1;
                 StopCoroutine("Cekaj");
                 PustiAnimacijuBre(18);
             }

@@ -44,8 +44,8 @@ public class SargarepaDijalog : MonoBehaviour {
 			}
 			else
 			{
-				// Back closes without calling AktivirajSargarepuSaCekanjem, unlike every button
-				// below.
+				// Back closes like every button below: the carrot runs after the dialog is gone.
+				dnevnaSkripta.AktivirajSargarepuSaCekanjem();
 				kontrolaDijaloga.UgasiDijaloge();
 			}
 		}

@@ -189,6 +189,10 @@ public class SviranjeSoba : MonoBehaviour {
 				// A value of 1 releases the button remembered in pom, whatever rez holds now.
 				AnimacijaDugmeta(rez, 1);
 			}
+			else if(Input.GetTouch(i).phase == TouchPhase.Ended)
+			{
+				AnimacijaDugmeta(rez, 1);
+			}
         }
 		if(Input.touchCount == 0)
 		{

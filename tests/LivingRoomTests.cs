@@ -176,6 +176,17 @@ namespace Tests
         }
 
         [Fact]
+        public void BackClosesTheCarrotDialogAndFeedsTheCarrotLikeItsButtons()
+        {
+            Game game = TestGame.Main();
+            game.Tap("OkDugme");
+            game.Tap("SargarepaDugme");
+            game.Key("Escape");
+            Assert.Null(GameObject.Find("1SargarepaDijalog"));
+            Assert.Equal(68, Animacija);
+        }
+
+        [Fact]
         public void ADirtyPetShowsItsIdleAndTheBathroomBubbleThatLeadsThere()
         {
             Game game = Closed(0, ("trenutnaVrednostCistoce", 0), ("EnergijaKupatilo", 50));

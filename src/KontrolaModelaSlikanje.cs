@@ -19,7 +19,7 @@ public class KontrolaModelaSlikanje : MonoBehaviour {
 	private float PocetnoRastojanje;
 	private float pocetnaDuzina;
 	private float pocetnaVisina;
-	private Quaternion PocetnaRotacija;
+	private Vector3 PocetnaRotacija;
 	private float PocetniUgao;
 	private float PocetniScale =2;
 	private bool poceoPomeranje;
@@ -37,7 +37,7 @@ public class KontrolaModelaSlikanje : MonoBehaviour {
 	void Start () {
 		pocetnaPozAvatara = Avatar.localPosition;
 
-		PocetnaRotacija=Avatar.rotation;
+		PocetnaRotacija=Avatar.rotation.eulerAngles;
 	}
 	void OnEnable(){
 		modelCollider.SetActive(true);
@@ -129,7 +129,7 @@ public class KontrolaModelaSlikanje : MonoBehaviour {
 						// Capturing scale and rotation at the second touch makes later pinch and
 						// twist relative, so the model does not jump.
 						PocetniScale =  AvatarDete.localScale.x;
-						PocetnaRotacija = Avatar.rotation;
+						PocetnaRotacija = Avatar.rotation.eulerAngles;
 						JedanDole = false;
 						DvaDole = true;
 					
@@ -184,9 +184,9 @@ public class KontrolaModelaSlikanje : MonoBehaviour {
 			float angle =  Mathf.Atan2(visina, duzina) * 180.0f / Mathf.PI;
 			
 
-			// The change in the angle between the fingers, in degrees, turns the rotation captured
-			// when the second finger went down around the x axis.
-			Avatar.rotation =  Quaternion.Euler(angle-PocetniUgao,0,0)*PocetnaRotacija;
+			// The change in the angle between the fingers, in degrees, is added to the x rotation
+			// captured when the second finger went down, with the y and z captured then.
+			Avatar.rotation =  Quaternion.Euler(PocetnaRotacija.x+(angle-PocetniUgao),PocetnaRotacija.y,PocetnaRotacija.z);
 		}
 		}
 	}

@@ -157,8 +157,9 @@ public class LevelInfoEkran : MonoBehaviour
         ime_kar = PlayerPrefs.GetString("imePande", imeSlonaDaisyLokalizovano);
         ime_karaktera_tekst.text = ime_kar;
 
-        // Arabic text is reshaped for display only; PlayerPrefs keeps the unshaped name.
-        if (PlayerPrefs.GetString("jezik", "Engleski") == "Arapski")
+        // Arabic-script text (Arabic and Farsi) is reshaped for display only; PlayerPrefs keeps
+        // the unshaped name.
+        if (PlayerPrefs.GetString("jezik", "Engleski") == "Arapski" || PlayerPrefs.GetString("jezik", "Engleski") == "Farsi")
         {
             ime_karaktera_tekst.text = ArabicFixer.Fix(ime_karaktera_tekst.text);
         }
@@ -227,7 +228,7 @@ public class LevelInfoEkran : MonoBehaviour
                     ime_karaktera_tekst.text = temp;
                     // Saves the raw text before Arabic shaping so the stored name stays unshaped.
                     PlayerPrefs.SetString("imePande", ime_karaktera_tekst.text);
-                    if (PlayerPrefs.GetString("jezik", "Engleski") == "Arapski")
+                    if (PlayerPrefs.GetString("jezik", "Engleski") == "Arapski" || PlayerPrefs.GetString("jezik", "Engleski") == "Farsi")
                     {
                         ime_karaktera_tekst.text = ArabicFixer.Fix(ime_karaktera_tekst.text);
                     }

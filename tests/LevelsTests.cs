@@ -79,6 +79,13 @@ namespace Tests
             game.Type("Bamboo");
             Assert.Equal("Bamboo", PlayerPrefs.GetString("imePande"));
             Assert.Equal("Bamboo", GameObject.Find("ImePande").GetComponent<TextMesh>().text);
+
+            // In Farsi, as in Arabic, the name is shown with its letters joined, right to left.
+            PlayerPrefs.SetString("jezik", "Farsi");
+            game.Tap("IzaberiImeDugme");
+            game.Type("سارا");
+            Assert.Equal("سارا", PlayerPrefs.GetString("imePande"));
+            Assert.Equal(ArabicSupport.ArabicFixer.Fix("سارا"), GameObject.Find("ImePande").GetComponent<TextMesh>().text);
         }
 
         [Fact]
@@ -135,6 +142,44 @@ namespace Tests
             Assert.Equal(1, Application.loadedLevel);
             Assert.Contains("LogujFlurryDogadjaj(Skip Tutorial)", game.ActivityCalls);
             Assert.Equal(500, PlayerPrefs.GetInt("brojKoina", 500));
+        }
+
+        [Fact]
+        public void TheNameScreenShowsFarsiNamesJoinedRightToLeft()
+        {
+            Game game = TestGame.New().Start();
+            PlayerPrefs.SetString("jezik", "Farsi");
+            game.Tap("SkipDugme");
+            Assert.Equal(ArabicSupport.ArabicFixer.Fix("لوسي"), GameObject.Find("imeSlonaTXT").GetComponent<TextMesh>().text);
+            game.Type("سارا");
+            Assert.Equal(ArabicSupport.ArabicFixer.Fix("سارا"), GameObject.Find("imeSlonaTXT").GetComponent<TextMesh>().text);
+            game.Tap("EditDugme");
+            game.Type("سارا سارا سارا سارا");
+            Assert.Equal(ArabicSupport.ArabicFixer.Fix("سارا سارا سار"), GameObject.Find("imeSlonaTXT").GetComponent<TextMesh>().text);
+            Assert.Equal("سارا سارا سار", PlayerPrefs.GetString("imePande"));
+            game.Tap("EditDugme");
+            game.Type("");
+            Assert.Equal(ArabicSupport.ArabicFixer.Fix("لوسي"), GameObject.Find("imeSlonaTXT").GetComponent<TextMesh>().text);
+        }
+
+        [Fact]
+        public void TheItemNamesOfTheOtherStoreVersionsWakeWithoutAnError()
+        {
+            Game game = MainAt(1);
+            xmlParser xml = Object.FindObjectOfType<xmlParser>();
+            int greske = 0;
+            Application.LogCallback log = (m, s, t) => { if (t == LogType.Exception) greske++; };
+            Application.logMessageReceived += log;
+            try
+            {
+                foreach (tipStora verzija in new[] { tipStora.appStore, tipStora.windowsStore })
+                {
+                    xml.verzijaStora = verzija;
+                    Assert.Equal("Level 2 item 1", Object.Instantiate(xml.gameObject).GetComponent<xmlParser>().VratiMiTekst(6));
+                }
+            }
+            finally { Application.logMessageReceived -= log; }
+            Assert.Equal(0, greske);
         }
     }
 }

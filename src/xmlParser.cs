@@ -7,7 +7,7 @@ public class xmlParser : MonoBehaviour
     TextAsset aset;
     TextAsset asetItemi;
     TextAsset asetInterfejs;
-    private int[] brojkeZaTekstove;
+    private int[] brojkeZaTekstove = new int[2];
     public static string LevelText="Level";
     public Font ObicanFont;
     public Material ObicanFontMaterijal;

@@ -57,9 +57,9 @@ public class IksOksXML : MonoBehaviour
         {
 
             Tekstovi[i].text = nodovi.ChildNodes[brojkeZaTekstove[i]].InnerText;
-            // The label's first attribute holds its uniform scale, parsed with the current
-            // culture, so "1.5" gives a scale of (1.5, 1.5, 1.5).
-            velicina = float.Parse(nodovi.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString());
+            // The label's first attribute holds its uniform scale, parsed with the invariant
+            // culture, so "1.5" gives a scale of (1.5, 1.5, 1.5) on every device locale.
+            velicina = float.Parse(nodovi.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
             velicinaZaPromenu.x = velicina;
             velicinaZaPromenu.y = velicina;
             velicinaZaPromenu.z = velicina;

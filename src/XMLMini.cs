@@ -52,8 +52,8 @@ public class XMLMini : MonoBehaviour
 		{
 			Tekstovi[i].text = node.ChildNodes[brojkeZaTekstove[i]].InnerText;
 			// The node's first attribute holds a uniform scale for that text, parsed in the
-			// current culture.
-			vel = float.Parse(node.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString());
+			// invariant culture.
+			vel = float.Parse(node.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
 			SkaliranaVelicina.x = vel;
 			SkaliranaVelicina.y = vel;
 			SkaliranaVelicina.z = vel;

@@ -68,7 +68,7 @@ public class xmlParserPrvaScena : MonoBehaviour
             Tekstovi[i].text = konacniASET.ChildNodes[brojkeZaTekstove[i]].InnerText;
             // The first attribute of each node is read as a uniform scale, e.g. "1.2" gives
             // localScale (1.2, 1.2, 1.2).
-            dimenzijaTeksta = float.Parse(konacniASET.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString());
+            dimenzijaTeksta = float.Parse(konacniASET.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
             vv.x = dimenzijaTeksta;
             vv.y = dimenzijaTeksta;
             vv.z = dimenzijaTeksta;

@@ -83,7 +83,7 @@ public class xmlParserSubscribe : MonoBehaviour {
 			// The first text keeps its scale. The others take a uniform scale from their node's
 			// first attribute times 0.8, so "1.25" becomes 1.0.
 			if(i!=0){
-				brojZaResize=float.Parse(ikoNode.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString());
+				brojZaResize=float.Parse(ikoNode.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
 				vektorSkala.x=brojZaResize;
 				vektorSkala.y=brojZaResize;
 				vektorSkala.z=brojZaResize;

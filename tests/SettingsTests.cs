@@ -169,5 +169,46 @@ namespace Tests
             Assert.Equal(Color.white, GameObject.Find("JezikDugme1").GetComponent<SpriteRenderer>().color);
             Assert.Equal("Paramètres", spisak.VratiMiTekst2(120));
         }
+
+        [Fact]
+        public void TextScalesWrittenWithAPeriodReadTheSameOnADeviceWithADecimalComma()
+        {
+            // A language whose files give every text the scale "1.5", written with a period as language files are.
+            string[] delovi = { "Interfejs", "MiniIgrice", "Subscription", "ImenaItema", "Notifikacije" };
+            string Fajl(string deo, string jezik) => Path.Combine(System.AppContext.BaseDirectory, "Resources", "Lokalizacija", deo, jezik + ".xml");
+            foreach (string deo in delovi) File.WriteAllText(Fajl(deo, "Probni"), File.ReadAllText(Fajl(deo, "Engleski")).Replace("scale=\"1\"", "scale=\"1.5\""));
+            CultureInfo kultura = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("fr-FR");
+            try
+            {
+                Game game = TestGame.New();
+                PlayerPrefs.SetString("jezik", "Probni");
+                PlayerPrefs.SetString("PokazaoNekadIntro", "asd");
+                Engine.LoadNow(0);
+                game.Wait(0.01f);
+                Assert.Equal(1.5f, Wiring.Named("Tekst0").transform.localScale.x);
+                game.Wait(3f);
+                Tok().UpaliSettings();
+                game.Wait(0.5f);
+                game.Tap("SubscribeDugme");
+                Assert.Equal(1.2f, Wiring.Named("SubscribeTekst1").transform.localScale.x, 3);
+                Tok().UpaliMiniGames();
+                game.Wait(0.5f);
+                game.Tap("Igra1");
+                Assert.Equal("4.IksOks", Application.loadedLevelName);
+                Assert.Equal(1.5f, GameObject.Find("Natpis0").transform.localScale.x);
+                game.Key("Escape");
+                game.Wait(1f);
+                game.Tap("Igra6");
+                game.Wait(1f);
+                Assert.Equal(3, Application.loadedLevel);
+                Assert.Equal(1.5f, Wiring.Named("Natpis0").transform.localScale.x);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = kultura;
+                foreach (string deo in delovi) File.Delete(Fajl(deo, "Probni"));
+            }
+        }
     }
 }

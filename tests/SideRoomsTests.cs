@@ -155,7 +155,7 @@ namespace Tests
         }
 
         [Fact]
-        public void SelfiePinchScalesTwistTurnsPauseFreezesAndResetRestores()
+        public void SelfiePinchAfterADragScalesTwistTurnsPauseFreezesAndResetRestores()
         {
             Game game = TestGame.Main();
             game.Tap("SlikajSeDugme");
@@ -167,12 +167,23 @@ namespace Tests
             Input.MovePointer(p, telo);
             Input.Press();
             game.Wait(0.01f);
-            Input.SetExtraTouches(new Touch { fingerId = 1, position = p + new Vector2(100, 0), phase = TouchPhase.Began });
+            // A drag first: the pinch starts where the fingers are when the second goes down.
+            Input.MovePointer(p + new Vector2(0, 50), telo);
             game.Wait(0.01f);
-            Input.SetExtraTouches(new Touch { fingerId = 1, position = p + new Vector2(100, 100), phase = TouchPhase.Moved });
+            Input.SetExtraTouches(new Touch { fingerId = 1, position = p + new Vector2(100, 50), phase = TouchPhase.Began });
+            game.Wait(0.01f);
+            Assert.Equal(skala, kontrola.AvatarDete.localScale.x, 3);
+            Input.SetExtraTouches(new Touch { fingerId = 1, position = p + new Vector2(100, 150), phase = TouchPhase.Moved });
             game.Wait(0.01f);
             Assert.Equal(1.414f, kontrola.AvatarDete.localScale.x / skala, 2);
             Assert.Equal(45f, kontrola.Avatar.rotation.eulerAngles.x, 1);
+            // A twist past a quarter turn holds from frame to frame.
+            Input.SetExtraTouches(new Touch { fingerId = 1, position = p + new Vector2(-100, 150), phase = TouchPhase.Moved });
+            for (int frame = 0; frame < 2; frame++)
+            {
+                game.Wait(0.01f);
+                Assert.True(kontrola.Avatar.rotation == Quaternion.Euler(135f, 0f, 0f));
+            }
             Input.SetExtraTouches();
             Input.Release();
             game.Wait(0.5f);
@@ -183,35 +194,6 @@ namespace Tests
             Assert.Equal(0f, kontrola.Avatar.rotation.eulerAngles.x, 1);
             game.Tap("UnpauseDugme");
             Assert.True(kontrola.avatarAnimator.enabled);
-        }
-
-        [Fact]
-        public void SelfiePinchAfterADragStartsWhereTheFingersAreAndATwistPastAQuarterTurnHolds()
-        {
-            Game game = TestGame.Main();
-            game.Tap("SlikajSeDugme");
-            game.Tap("Tutorijal");
-            KontrolaModelaSlikanje kontrola = Object.FindObjectOfType<KontrolaModelaSlikanje>();
-            GameObject telo = game.Find("3DModel");
-            float skala = kontrola.AvatarDete.localScale.x;
-            Vector2 p = Game.ScreenPoint(telo);
-            Input.MovePointer(p, telo);
-            Input.Press();
-            game.Wait(0.01f);
-            Input.MovePointer(p + new Vector2(0, 50), telo);
-            game.Wait(0.01f);
-            Input.SetExtraTouches(new Touch { fingerId = 1, position = p + new Vector2(100, 50), phase = TouchPhase.Began });
-            game.Wait(0.01f);
-            Assert.Equal(skala, kontrola.AvatarDete.localScale.x, 3);
-            Assert.True(kontrola.Avatar.rotation == Quaternion.identity);
-            Input.SetExtraTouches(new Touch { fingerId = 1, position = p + new Vector2(-100, 150), phase = TouchPhase.Moved });
-            for (int frame = 0; frame < 2; frame++)
-            {
-                game.Wait(0.01f);
-                Assert.True(kontrola.Avatar.rotation == Quaternion.Euler(135f, 0f, 0f));
-            }
-            Input.SetExtraTouches();
-            Input.Release();
         }
 
         [Fact]

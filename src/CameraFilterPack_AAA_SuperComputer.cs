@@ -84,7 +84,7 @@ public class CameraFilterPack_AAA_SuperComputer : MonoBehaviour {
 			material.SetFloat("_AlphaHexa", _AlphaHexa);
 			material.SetFloat("_SpotSize", _SpotSize);
 			// The source size in pixels goes to the shader with each frame.
-			material.SetVector("_ScreenResolution", new Vector4((float)sourceTexture.width, (float)sourceTexture.height,0.0f,0.0f));
+			material.SetVector("_ScreenResolution", new Vector4(sourceTexture.width, sourceTexture.height,0.0f,0.0f));
 			Graphics.Blit (sourceTexture, destTexture, material);
 		}
 		else

@@ -103,8 +103,8 @@ public class KontrolaProtokaKrozEkrane : MonoBehaviour
 
         // The 3D and HUD controllers receive the same index, so their arrays must use one
         // numbering.
-        ekrani3d.PromeniSobu((int)soba);
-        hudEkrani.PromeniSobu((int)soba);
+        ekrani3d.PromeniSobu(soba);
+        hudEkrani.PromeniSobu(soba);
     }
 
     //Scena 0
@@ -397,19 +397,19 @@ public class KontrolaProtokaKrozEkrane : MonoBehaviour
     public void UpaliLevelUpNovi()
     {
         UgasiSobe();
-        fullscreenEkrani.UkljuciEkran((int)12);
+        fullscreenEkrani.UkljuciEkran(12);
     }
 
     public void UpaliLevelUpRaste()
     {
         UgasiSobe();
-        fullscreenEkrani.UkljuciEkran((int)16);
+        fullscreenEkrani.UkljuciEkran(16);
     }
 
     public void UpaliLevelInfo()
     {
         UgasiSobe();
-        fullscreenEkrani.UkljuciEkran((int)3);
+        fullscreenEkrani.UkljuciEkran(3);
     }
 
     public void UpaliMiniGames()

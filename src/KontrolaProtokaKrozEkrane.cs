@@ -96,7 +96,7 @@ public class KontrolaProtokaKrozEkrane : MonoBehaviour
     /// </summary>
     IEnumerator UpaliSobuSaKanjnjenjem(int soba)
     {
-        if(prethodnaSoba == 3) {
+        if(prethodnaSoba == (int)ime_sobe.Spavaca) {
             animacije.PustiObicanIdle();
         }
         yield return new WaitForSeconds(0.2f);
@@ -110,7 +110,7 @@ public class KontrolaProtokaKrozEkrane : MonoBehaviour
     //Scena 0
     public void UpaliSobuDnevnu()
     {
-        pozicije.UpalioSobu(0);
+        pozicije.UpalioSobu((int)ime_sobe.Dnevna);
         tranzicijaGame.SetActive(true);
         fullscreenEkrani.UgasiSveEkrane();
         ZajednickoZaSobe.SetActive(true);
@@ -128,7 +128,7 @@ public class KontrolaProtokaKrozEkrane : MonoBehaviour
     public void UpaliSobuKuhinju()
     {
         // Same sequence as the living room, for the kitchen.
-        pozicije.UpalioSobu(1);
+        pozicije.UpalioSobu((int)ime_sobe.Kuhinja);
         tranzicijaGame.SetActive(true);
         fullscreenEkrani.UgasiSveEkrane();
         ZajednickoZaSobe.SetActive(true);
@@ -143,7 +143,7 @@ public class KontrolaProtokaKrozEkrane : MonoBehaviour
     public void UpaliSobuKupatilo()
     {
         // Same sequence, for the bathroom.
-        pozicije.UpalioSobu(2);
+        pozicije.UpalioSobu((int)ime_sobe.Kupatilo);
         tranzicijaGame.SetActive(true);
         fullscreenEkrani.UgasiSveEkrane();
         ZajednickoZaSobe.SetActive(true);
@@ -158,7 +158,7 @@ public class KontrolaProtokaKrozEkrane : MonoBehaviour
     public void UpaliSobuSpavacu()
     {
         // Same sequence, for the bedroom.
-        pozicije.UpalioSobu(3);
+        pozicije.UpalioSobu((int)ime_sobe.Spavaca);
         tranzicijaGame.SetActive(true);
         fullscreenEkrani.UgasiSveEkrane();
         ZajednickoZaSobe.SetActive(true);
@@ -313,7 +313,7 @@ public class KontrolaProtokaKrozEkrane : MonoBehaviour
     {
         tranzicijaGame.SetActive(true);
         yield return new WaitForSeconds(0.02f);
-        if (sobica < 4)
+        if (sobica < (int)ime_sobe.Dekoracija)
         {
             pozicije.UpalioSobu(KontrolaProtokaKrozEkrane.kojaSoba);
             ZajednickoZaSobe.SetActive(true);

@@ -18,7 +18,7 @@ public class KontrolaEkrana3D : MonoBehaviour
     {
         Debug.Log("ukljucuje 3d sobu: " + soba);
         // Living-room extras show for room 0 and its decoration view, room 4.
-        if (soba == 0 || soba == 4)
+        if (soba == (int)ime_sobe.Dnevna || soba == (int)ime_sobe.Dekoracija)
         {
             dodaciDnevna.SetActive(true);
         }
@@ -33,7 +33,7 @@ public class KontrolaEkrana3D : MonoBehaviour
             {
                 // Rooms 4 to 7 are decoration views and hide the shared 3D scene. All other
                 // indices show it.
-                if (soba >= 4 && soba <= 7)
+                if (soba >= (int)ime_sobe.Dekoracija && soba <= (int)ime_sobe.DekoracijaSpavacaSoba)
                 {
                     sve3D.SetActive(false);
                 }

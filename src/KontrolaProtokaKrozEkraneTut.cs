@@ -27,26 +27,26 @@ public class KontrolaProtokaKrozEkraneTut : MonoBehaviour
     public void UpaliSobuDnevnu()
     {
         tranzicijaGame.SetActive(true);
-        ekrani3d.PromeniSobu(0);
-        hudEkrani.PromeniSobu(0);
+        ekrani3d.PromeniSobu((int)ime_sobe.Dnevna);
+        hudEkrani.PromeniSobu((int)ime_sobe.Dnevna);
     }
     public void UpaliSobuKuhinju()
     {
         tranzicijaGame.SetActive(true);
-        ekrani3d.PromeniSobu(1);
-        hudEkrani.PromeniSobu(1);
+        ekrani3d.PromeniSobu((int)ime_sobe.Kuhinja);
+        hudEkrani.PromeniSobu((int)ime_sobe.Kuhinja);
     }
     public void UpaliSobuKupatilo()
     {
         tranzicijaGame.SetActive(true);
-        ekrani3d.PromeniSobu(2);
-        hudEkrani.PromeniSobu(2);
+        ekrani3d.PromeniSobu((int)ime_sobe.Kupatilo);
+        hudEkrani.PromeniSobu((int)ime_sobe.Kupatilo);
     }
     public void UpaliSobuSpavacu()
     {
         tranzicijaGame.SetActive(true);
-        ekrani3d.PromeniSobu(3);
-        hudEkrani.PromeniSobu(3);
+        ekrani3d.PromeniSobu((int)ime_sobe.Spavaca);
+        hudEkrani.PromeniSobu((int)ime_sobe.Spavaca);
         
     }
 }

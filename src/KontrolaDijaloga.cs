@@ -33,7 +33,7 @@ public class KontrolaDijaloga : MonoBehaviour
             }
         }
         // Dialog 6 keeps current sounds playing. All others silence them after a short delay.
-        if (dijalog != 6)
+        if (dijalog != (int)DijalogKoji.RewardGames)
         {
             StartCoroutine("ZaustaviSveZvuke");
         }

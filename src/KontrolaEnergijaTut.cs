@@ -734,22 +734,22 @@ public class KontrolaEnergijaTut : MonoBehaviour
         // Each frame moves the shown value 10% of the way to its target, for example 101 to 90.9
         // toward 0. The 0.01 cutoff stops PodesiProgress calls once the bar has settled. The rate
         // depends on frame rate.
-        if (Mathf.Abs(trenutnaVrednostDnevna - (float)energijaDnevnaSoba) > 0.01f)
+        if (Mathf.Abs(trenutnaVrednostDnevna - energijaDnevnaSoba) > 0.01f)
         {
             trenutnaVrednostDnevna = Mathf.Lerp(trenutnaVrednostDnevna, energijaDnevnaSoba, brzinaLerpa);
             dnevnaDugme.PodesiProgress(trenutnaVrednostDnevna);
         }
-        if (Mathf.Abs(trenutnaVrednostKuhinja - (float)energijaKuhinjaSoba) > 0.01f)
+        if (Mathf.Abs(trenutnaVrednostKuhinja - energijaKuhinjaSoba) > 0.01f)
         {
             trenutnaVrednostKuhinja = Mathf.Lerp(trenutnaVrednostKuhinja, energijaKuhinjaSoba, brzinaLerpa);
             kuhinjaDugme.PodesiProgress(trenutnaVrednostKuhinja);
         }
-        if (Mathf.Abs(trenutnaVrednostKupatilo - (float)(energijaKupatiloSoba + trenutnaVrednostCistoce)) > 0.01f)
+        if (Mathf.Abs(trenutnaVrednostKupatilo - (energijaKupatiloSoba + trenutnaVrednostCistoce)) > 0.01f)
         {
             trenutnaVrednostKupatilo = Mathf.Lerp(trenutnaVrednostKupatilo, energijaKupatiloSoba + trenutnaVrednostCistoce, brzinaLerpa);
             kupatiloDugme.PodesiProgress(trenutnaVrednostKupatilo);
         }
-        if (Mathf.Abs(trenutnaVrednostSpavaca - (float)energijaSpavacaSoba) > 0.01f)
+        if (Mathf.Abs(trenutnaVrednostSpavaca - energijaSpavacaSoba) > 0.01f)
         {
             trenutnaVrednostSpavaca = Mathf.Lerp(trenutnaVrednostSpavaca, energijaSpavacaSoba, brzinaLerpa);
             spavacaDugme.PodesiProgress(trenutnaVrednostSpavaca);

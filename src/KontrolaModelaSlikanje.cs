@@ -202,8 +202,7 @@ public class KontrolaModelaSlikanje : MonoBehaviour {
 		
 		if (Physics.Raycast(ray, out rec,30))
 		{
-			string imeProdjenog = rec.transform.name; 
-			return imeProdjenog;
+			return rec.transform.name;
 		} 
 		return string.Empty;
 	}

@@ -200,13 +200,13 @@ public class KuhinjaSobaTut : MonoBehaviour
             hranaJedna.position = HudCamera.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 10));
 
 
-            Vector2 istarsnaU2d = new Vector2(pozicijaUsta.position.x, pozicijaUsta.position.y);
+            Vector2 pozUsta = new Vector2(pozicijaUsta.position.x, pozicijaUsta.position.y);
             Vector3 tackaKlika3d = HudCamera.ScreenToWorldPoint(Input.mousePosition);
             Vector2 tackaKlika2d = new Vector2(tackaKlika3d.x, tackaKlika3d.y);
 
-            float razdaljinaHorizontalno = tackaKlika2d.x - istarsnaU2d.x;
-            float razdaljinaVertikalno = tackaKlika2d.y - istarsnaU2d.y;
-            razdaljinaOdUsta = Vector2.Distance(istarsnaU2d, tackaKlika2d);
+            float razdaljinaHorizontalno = tackaKlika2d.x - pozUsta.x;
+            float razdaljinaVertikalno = tackaKlika2d.y - pozUsta.y;
+            razdaljinaOdUsta = Vector2.Distance(pozUsta, tackaKlika2d);
             avatarAnimMali.SetFloat("PozicijaGlaveVodoravno", razdaljinaHorizontalno / 1.5f);
             avatarAnimMali.SetFloat("PozicijaGlaveUspravno", razdaljinaVertikalno / 1.5f);
             // Once the kitchen is full, dragging non-potion food triggers the refusal once per

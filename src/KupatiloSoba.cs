@@ -183,7 +183,7 @@ public class KupatiloSoba : MonoBehaviour
 	private void Start()
 	{
 		pocPozZavesa = zavesa.position;
-		Sirina = (float)Screen.width;
+		Sirina = Screen.width;
 	}
 
 	private void PustiAnimacijuAkojeEnergijaSobePuna()
@@ -327,42 +327,39 @@ public class KupatiloSoba : MonoBehaviour
 		}
 		if (uhvacenaZavesa)
 		{
-			Vector3 position = MainCamera.ScreenToWorldPoint(new Vector3(0f, Input.mousePosition.y, 2f));
-			float num = position.y;
+			Vector3 pozicijaMisa = MainCamera.ScreenToWorldPoint(new Vector3(0f, Input.mousePosition.y, 2f));
 			// A dragged curtain follows the pointer's world y, clamped to -1..0. Its x and z are
 			// forced to 0.
-			num = Mathf.Clamp(num, -1f, 0f);
-			zavesa.position = new Vector3(0f, num, 0f);
+			float yZavese = Mathf.Clamp(pozicijaMisa.y, -1f, 0f);
+			zavesa.position = new Vector3(0f, yZavese, 0f);
 		}
 		if (PoceoSapun)
 		{
-			Vector3 position2 = SapunCeoTransform.position;
+			Vector3 prethodnaPozicijaSapuna = SapunCeoTransform.position;
 			// The soap is tracked on a plane 1.7 units from the camera, clamped to x -0.35..0.35
 			// and y -0.9..0. It is pinned at z -0.5.
-			Vector3 position3 = MainCamera.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 1.7f));
-			float num2 = position3.x;
-			num2 = Mathf.Clamp(num2, -0.35f, 0.35f);
-			float num3 = position3.y;
-			num3 = Mathf.Clamp(num3, -0.9f, 0f);
-			SapunCeoTransform.position = new Vector3(num2, num3, -0.5f);
-			Quaternion a;
+			Vector3 pozicijaMisa = MainCamera.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 1.7f));
+			float xSapuna = Mathf.Clamp(pozicijaMisa.x, -0.35f, 0.35f);
+			float ySapuna = Mathf.Clamp(pozicijaMisa.y, -0.9f, 0f);
+			SapunCeoTransform.position = new Vector3(xSapuna, ySapuna, -0.5f);
+			Quaternion ciljnaRotacija;
 			if (SundjerVan)
 			{
-				a = Quaternion.Euler(80.89288f, 226.5908f, 232.5563f);
+				ciljnaRotacija = Quaternion.Euler(80.89288f, 226.5908f, 232.5563f);
 			}
-			else if ((double)SapunCeoTransform.localPosition.x < -0.18)
+			else if (SapunCeoTransform.localPosition.x < -0.18)
 			{
-				a = Quaternion.Euler(60f, 170f, 215f);
+				ciljnaRotacija = Quaternion.Euler(60f, 170f, 215f);
 			}
 			else
 			{
-				a = Quaternion.Euler(90f, 45f, 0f);
+				ciljnaRotacija = Quaternion.Euler(90f, 45f, 0f);
 			}
-			SapunCeoTransform.rotation = Quaternion.Lerp(SapunCeoTransform.rotation, a, 0.1f);
+			SapunCeoTransform.rotation = Quaternion.Lerp(SapunCeoTransform.rotation, ciljnaRotacija, 0.1f);
 			// Speed is the soap's movement this frame divided by the frame time and scaled by
 			// 0.05. Only "greater than zero" is checked below, so a soap that is held still makes
 			// no foam.
-			brzinaKretanja = 0.05f * Vector3.Distance(SapunCeoTransform.position, position2) / Time.deltaTime;
+			brzinaKretanja = 0.05f * Vector3.Distance(SapunCeoTransform.position, prethodnaPozicijaSapuna) / Time.deltaTime;
 			// The foam zone is in the soap's local space: x between -0.25 and -0.1, y between
 			// -0.05 and granicaPeneGore. OnEnable sets that upper bound from the pet size, 0.25
 			// for the small pet and 0.39 for the large one.
@@ -396,15 +393,15 @@ public class KupatiloSoba : MonoBehaviour
 					{
 						indeksPene = 3;
 					}
-					GameObject gameObject = UnityEngine.Object.Instantiate(penaPrefab[indeksPene], new Vector3(SapunCeoTransform.position.x, SapunCeoTransform.position.y, SapunCeoTransform.position.z), a) as GameObject;
-					gameObject.transform.parent = drzacPene;
+					GameObject pena = UnityEngine.Object.Instantiate(penaPrefab[indeksPene], new Vector3(SapunCeoTransform.position.x, SapunCeoTransform.position.y, SapunCeoTransform.position.z), ciljnaRotacija) as GameObject;
+					pena.transform.parent = drzacPene;
 					// Each foam piece is pulled 0.05 in front of the holder on z so it draws over
 					// the pet. The bubbles below sit 0.2 in front so they draw over the foam.
-					gameObject.transform.position = new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, drzacPene.transform.position.z - 0.05f);
-					float num4 = UnityEngine.Random.Range(1.5f, 2f);
-					gameObject.transform.localScale = new Vector3(num4, num4, num4);
-					gameObject.transform.localRotation = Quaternion.Euler(Vector3.zero);
-					BalonciciPene.transform.position = new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, drzacPene.transform.position.z - 0.2f);
+					pena.transform.position = new Vector3(pena.transform.position.x, pena.transform.position.y, drzacPene.transform.position.z - 0.05f);
+					float velicinaPene = UnityEngine.Random.Range(1.5f, 2f);
+					pena.transform.localScale = new Vector3(velicinaPene, velicinaPene, velicinaPene);
+					pena.transform.localRotation = Quaternion.Euler(Vector3.zero);
+					BalonciciPene.transform.position = new Vector3(pena.transform.position.x, pena.transform.position.y, drzacPene.transform.position.z - 0.2f);
 					if (!BalonciciPene.activeInHierarchy)
 					{
 						BalonciciPene.SetActive(true);
@@ -424,12 +421,10 @@ public class KupatiloSoba : MonoBehaviour
 			// The shower follows the pointer 2 units from the camera. y is clamped between the
 			// bounds set when the shower is grabbed: -0.05..0.5 for sizes 0-2 and 0.2..0.5 for
 			// sizes 3-5. Any other size keeps the previous bounds.
-			Vector3 position4 = MainCamera.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 2f));
-			float num5 = position4.x;
-			num5 = Mathf.Clamp(num5, -0.35f, 0.2f);
-			float num6 = position4.y;
-			num6 = Mathf.Clamp(num6, granicaTusYDonja, granicaTusYGornja);
-			TusCeoTransform.localPosition = new Vector3(num5, num6, -0.255f);
+			Vector3 pozicijaMisa = MainCamera.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 2f));
+			float xTusa = Mathf.Clamp(pozicijaMisa.x, -0.35f, 0.2f);
+			float yTusa = Mathf.Clamp(pozicijaMisa.y, granicaTusYDonja, granicaTusYGornja);
+			TusCeoTransform.localPosition = new Vector3(xTusa, yTusa, -0.255f);
 		}
 		if (Input.GetKeyUp(KeyCode.Escape))
 		{
@@ -546,8 +541,8 @@ public class KupatiloSoba : MonoBehaviour
 				StartCoroutine("IskljuciBaloncice");
 			}
 			PozicijaMisKrajnja = Input.mousePosition;
-			string arg = RaycastFunct2DCamera(Input.mousePosition);
-			string text = RaycastFunct3DCamera(Input.mousePosition);
+			string rez2dKamera2 = RaycastFunct2DCamera(Input.mousePosition);
+			string rez3dKamera2 = RaycastFunct3DCamera(Input.mousePosition);
 			drziPristisnuto = false;
 			// The release is handled by what was hit on press (rez2dKamera), not by what lies
 			// under the pointer now.
@@ -616,18 +611,18 @@ public class KupatiloSoba : MonoBehaviour
 						ProveriObicanSvajp(PozicijaMisKrajnja);
 					}
 				}
-				else if (rez3dKamera == text)
+				else if (rez3dKamera == rez3dKamera2)
 				{
-					KlikNa3DObjekat(text);
+					KlikNa3DObjekat(rez3dKamera2);
 				}
 			}
 			else
 			{
 				// A button fires only if the release lands on the same object as the press. The
 				// pressed look is cleared either way.
-				if (rez2dKamera == arg && !pisaTrenutno && !kakiTrenutno)
+				if (rez2dKamera == rez2dKamera2 && !pisaTrenutno && !kakiTrenutno)
 				{
-					KlikNa2DObjekat(arg);
+					KlikNa2DObjekat(rez2dKamera2);
 				}
 				AnimacijaDugmeta(rez2dKamera, 1);
 			}
@@ -636,15 +631,15 @@ public class KupatiloSoba : MonoBehaviour
 
 	private void ProveriObicanSvajp(Vector3 krajPozicija)
 	{
-		float num = krajPozicija.x - PozicijaMisPocetna.x;
+		float razlika = krajPozicija.x - PozicijaMisPocetna.x;
 		// A horizontal drag longer than a third of the screen width changes room. Right goes to
 		// the kitchen, left to the bedroom. For example, on a 1080-pixel screen that is more than
 		// 360 pixels.
-		if (num > (float)Screen.width / 3f)
+		if (razlika > Screen.width / 3f)
 		{
 			kontrolaProtokaKrozEkrane.UpaliSobuKuhinju();
 		}
-		else if (num < -(float)Screen.width / 3f)
+		else if (razlika < -Screen.width / 3f)
 		{
 			kontrolaProtokaKrozEkrane.UpaliSobuSpavacu();
 		}

@@ -115,9 +115,9 @@ public class SlikanjeSaKameru : MonoBehaviour {
 		
 		SlikaPrava.SetActive(true);
 		// Quad length from the camera aspect against a 5.3714 base, e.g. 720/1280 gives 3.02.
-		float @pom = (5.3714f*TeksturaKamera.height)/TeksturaKamera.width;
-		if (@pom/5.3714f < ((float)Screen.height/Screen.width)){
-			@pom = 6.70f;
+		float duzina = (5.3714f*TeksturaKamera.height)/TeksturaKamera.width;
+		if (duzina/5.3714f < ((float)Screen.height/Screen.width)){
+			duzina = 6.70f;
 		}
 		
 		Debug.Log (TeksturaKamera.videoRotationAngle);
@@ -127,20 +127,20 @@ public class SlikanjeSaKameru : MonoBehaviour {
 			Debug.Log ("Zadnja Kamera");
 			SlikaPrava.transform.localRotation = Quaternion.Euler (8.319f, 8.800034f, -TeksturaKamera.videoRotationAngle);
 			if (TeksturaKamera.videoRotationAngle == 90 || TeksturaKamera.videoRotationAngle == 270){
-				SlikaPrava.transform.localScale = new Vector3(@pom,5.02f,1f);
+				SlikaPrava.transform.localScale = new Vector3(duzina,5.02f,1f);
 			}
 			else{
-				SlikaPrava.transform.localScale = new Vector3(5.02f,@pom,1f);
+				SlikaPrava.transform.localScale = new Vector3(5.02f,duzina,1f);
 			}
 		}
 		else{
 			Debug.Log ("Prednja Kamera");
 			SlikaPrava.transform.localRotation = Quaternion.Euler (8.319f, 8.800034f, TeksturaKamera.videoRotationAngle);
 			if (TeksturaKamera.videoRotationAngle == 90 || TeksturaKamera.videoRotationAngle == 270){
-				SlikaPrava.transform.localScale = new Vector3(-@pom,5.02f,1f);
+				SlikaPrava.transform.localScale = new Vector3(-duzina,5.02f,1f);
 			}
 			else{
-				SlikaPrava.transform.localScale = new Vector3(-5.02f,@pom,1f);
+				SlikaPrava.transform.localScale = new Vector3(-5.02f,duzina,1f);
 			}
 		}
 	}

@@ -124,9 +124,9 @@ public class ShareSlikeEkranSminkanje : MonoBehaviour
 		texture = new Texture2D(2, 2, TextureFormat.RGBA32, false);
 		texture.LoadImage(fileData); //..this will auto-resize the texture dimensions.
 		
-		int visina = texture.width;
-		int sirina = texture.height;
-		float odnosh = ((float)visina) / ((float)sirina);
+		int sirina = texture.width;
+		int visina = texture.height;
+		float odnosh = ((float)sirina) / ((float)visina);
 		
 		if (primarni)
 		{

@@ -265,8 +265,7 @@ public class SviranjeSoba : MonoBehaviour {
 		Ray ray = HudCamera.ScreenPointToRay(tach + Vector3.forward * 4.71f);
 		if (Physics.Raycast(ray, out hitInfo, 30f))
         {
-            string result = hitInfo.transform.name;
-			return result;
+			return hitInfo.transform.name;
 		}
 		return string.Empty;
 	}

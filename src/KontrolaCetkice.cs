@@ -359,8 +359,8 @@ public class KontrolaCetkice : MonoBehaviour
 			float posYanim = Mathf.Clamp(pozMisa.y * 12.5f + 1.375f, 0f, 1f);
 			zechicaAnimator.SetFloat("PozicijaZubi", posYanim);
 			// x of 0.05 gives 90 degrees. The clamp reaches 40 at x 0.15 and 130 at x -0.03.
-			float roataz = Mathf.Clamp(90f - (pozMisa.x - 0.05f) * 500f, 40f, 130f);
-			cetkaJedna.transform.rotation = Quaternion.Euler(53.76f, 370f, roataz);
+			float rotirajZa = Mathf.Clamp(90f - (pozMisa.x - 0.05f) * 500f, 40f, 130f);
+			cetkaJedna.transform.rotation = Quaternion.Euler(53.76f, 370f, rotirajZa);
 
 			Debug.DrawRay(vrhCetkice.position, pravac, Color.green);
 			if (Physics.Raycast(vrhCetkice.position, pravac, out hit, Mathf.Infinity, layerMask))

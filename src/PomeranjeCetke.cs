@@ -62,8 +62,8 @@ public class PomeranjeCetke : MonoBehaviour
 			zechicaAnimator.SetFloat("pozicijaXSenka", posXanim);
 			zechicaAnimator.SetFloat("pozicijaYSenka", posYanim);
 			// Reaches ±90 degrees at x of ±0.225.
-			float roataz = Mathf.Clamp(pozMisa.x * 400f, -90f, 90f);
-			cetkaJedna.transform.rotation = Quaternion.Euler(0f, 0f, roataz);
+			float rotirajZa = Mathf.Clamp(pozMisa.x * 400f, -90f, 90f);
+			cetkaJedna.transform.rotation = Quaternion.Euler(0f, 0f, rotirajZa);
 			if (prethodnoLevo)
 			{
 				if (pozMisa.x < 0f)

@@ -1025,76 +1025,76 @@ public class Komunikacija : MonoBehaviour
     }
     string VratiTekstZaTvitSlike()
     {
-        string delimIzmedjuImena = "tweeeeeeeeeet";
+        string tekstTvita = "tweeeeeeeeeet";
         string jezik = PlayerPrefs.GetString("jezik", "Engleski");
         switch (jezik)
         {
             case "Engleski":
-                delimIzmedjuImena = "Download #MyTalkingBellaVirtualPet, #ios #Game, by @Taldevo: http://links.example/MyTalkingLadyDog";
+                tekstTvita = "Download #MyTalkingBellaVirtualPet, #ios #Game, by @Taldevo: http://links.example/MyTalkingLadyDog";
                 break;
             case "Francuski":
-                delimIzmedjuImena = "Télécharger #MaBelleQuiParle " + "#ios #jeux" + ", de @Taldevo: http://links.example/MyTalkingLadyDog";
+                tekstTvita = "Télécharger #MaBelleQuiParle " + "#ios #jeux" + ", de @Taldevo: http://links.example/MyTalkingLadyDog";
                 break;
             case "Spanski":
-                delimIzmedjuImena = "Descarga #MiBellaQueHabla" + ", #ios #juegos" + ", de @Taldevo: http://links.example/MyTalkingLadyDog";
+                tekstTvita = "Descarga #MiBellaQueHabla" + ", #ios #juegos" + ", de @Taldevo: http://links.example/MyTalkingLadyDog";
                 break;
             case "Ruski":
-                delimIzmedjuImena = "Загрузите #МояГоворящаяБелла" + " #ios " + "\u202A#\u200Eигры" + ", @Taldevo: http://links.example/MyTalkingLadyDog";
+                tekstTvita = "Загрузите #МояГоворящаяБелла" + " #ios " + "\u202A#\u200Eигры" + ", @Taldevo: http://links.example/MyTalkingLadyDog";
                 break;
             case "Portugalski":
-                delimIzmedjuImena = "Descarregar #MeuBellaFalante" + ", #ios #jogos" + ", por @Taldevo: http://links.example/MyTalkingLadyDog";
+                tekstTvita = "Descarregar #MeuBellaFalante" + ", #ios #jogos" + ", por @Taldevo: http://links.example/MyTalkingLadyDog";
                 break;
             case "Nemacki":
-                delimIzmedjuImena = "Herunterladen #MeineSpechendeBella" + " #ios " + "#spiele @Taldevo: http://links.example/MyTalkingLadyDog";
+                tekstTvita = "Herunterladen #MeineSpechendeBella" + " #ios " + "#spiele @Taldevo: http://links.example/MyTalkingLadyDog";
                 break;
             case "Arapski":
-                delimIzmedjuImena = "تحميل" + " يتحدث " + "أرنب #\u200Fألعاب\u202C @ Taldevo: http://links.example/MyTalkingLadyDog";
+                tekstTvita = "تحميل" + " يتحدث " + "أرنب #\u200Fألعاب\u202C @ Taldevo: http://links.example/MyTalkingLadyDog";
                 break;
             case "Holandski":
-                delimIzmedjuImena = "Downloaden #MijnPratendeBella" + " #ios " + "#spelletjes" + " door @Taldevo: http://links.example/MyTalkingLadyDog";
+                tekstTvita = "Downloaden #MijnPratendeBella" + " #ios " + "#spelletjes" + " door @Taldevo: http://links.example/MyTalkingLadyDog";
                 break;
             case "Turski":
-                delimIzmedjuImena = "Indir #KonuşanBellaEvcilHayvan" + " #ios " + "#oyun" + " @Taldevo tarafından: http://links.example/MyTalkingLadyDog";
+                tekstTvita = "Indir #KonuşanBellaEvcilHayvan" + " #ios " + "#oyun" + " @Taldevo tarafından: http://links.example/MyTalkingLadyDog";
                 break;
             case "Danski":
-                delimIzmedjuImena = "Download" + " #MyTalkingBellaVirtualPet, " + "#ios #Game, by" + " @Taldevo: http://links.example/MyTalkingLadyDog";
+                tekstTvita = "Download" + " #MyTalkingBellaVirtualPet, " + "#ios #Game, by" + " @Taldevo: http://links.example/MyTalkingLadyDog";
                 break;
 
             case "Italijanski":
-                delimIzmedjuImena = "Download #MyTalkingBellaVirtualPet" + ", #ios #Game, by" + " @Taldevo: http://links.example/MyTalkingLadyDog";
+                tekstTvita = "Download #MyTalkingBellaVirtualPet" + ", #ios #Game, by" + " @Taldevo: http://links.example/MyTalkingLadyDog";
                 break;
             case "Vijetnamski":
-                delimIzmedjuImena = "Tải về #BellaBiếtNói" + ", #ios " + "#tròchơi" + " @Taldevo: http://links.example/MyTalkingLadyDog";
+                tekstTvita = "Tải về #BellaBiếtNói" + ", #ios " + "#tròchơi" + " @Taldevo: http://links.example/MyTalkingLadyDog";
                 break;
             case "Malezijski":
-                delimIzmedjuImena = "Muat turun #BellaBercakapSaya" + " #ios " + "#permainan" + ", oleh @Taldevo: http://links.example/MyTalkingLadyDog";
+                tekstTvita = "Muat turun #BellaBercakapSaya" + " #ios " + "#permainan" + ", oleh @Taldevo: http://links.example/MyTalkingLadyDog";
                 break;
             case "Indonezanski":
-                delimIzmedjuImena = "Unduh #BellaBerbicaraSaya" + " #ios " + "#permainan" + ", oleh @Taldevo: http://links.example/MyTalkingLadyDog";
+                tekstTvita = "Unduh #BellaBerbicaraSaya" + " #ios " + "#permainan" + ", oleh @Taldevo: http://links.example/MyTalkingLadyDog";
                 break;
             case "Tajlandski":
-                delimIzmedjuImena = " ดาวน์โหลด" + " #กระต่ายพูดคุย" + " #เกมฟรี\u202C\u202A" + " @Taldevo: http://links.example/MyTalkingLadyDog";
+                tekstTvita = " ดาวน์โหลด" + " #กระต่ายพูดคุย" + " #เกมฟรี\u202C\u202A" + " @Taldevo: http://links.example/MyTalkingLadyDog";
                 break;
             case "Poljski":
-                delimIzmedjuImena = "Download #MyTalkingBellaVirtualPet, " + "#ios #Game, by" + " @Taldevo: http://links.example/MyTalkingLadyDog";
+                tekstTvita = "Download #MyTalkingBellaVirtualPet, " + "#ios #Game, by" + " @Taldevo: http://links.example/MyTalkingLadyDog";
                 break;
             case "Srpski":
-                delimIzmedjuImena = "Preuzmi #BelaKojaGovori" + ", #ios #igrica, " + "@Taldevo: http://links.example/MyTalkingLadyDog";
+                tekstTvita = "Preuzmi #BelaKojaGovori" + ", #ios #igrica, " + "@Taldevo: http://links.example/MyTalkingLadyDog";
                 break;
             case "Hrvatski":
-                delimIzmedjuImena = "Preuzmi #BelaKojaPriča" + ", #ios #igrica #zecica, " + "@Taldevo: http://links.example/MyTalkingLadyDog";
+                tekstTvita = "Preuzmi #BelaKojaPriča" + ", #ios #igrica #zecica, " + "@Taldevo: http://links.example/MyTalkingLadyDog";
                 break;
             case "Kineski":
-                delimIzmedjuImena = "下载" + " #我说话的兔子, " + "#ios " + "#\u200E遊戲" + ", @Taldevo: http://links.example/MyTalkingLadyDog";
+                tekstTvita = "下载" + " #我说话的兔子, " + "#ios " + "#\u200E遊戲" + ", @Taldevo: http://links.example/MyTalkingLadyDog";
                 break;
             case "Norveski":
-                delimIzmedjuImena = "Download" + " #MyTalkingBellaVirtualPet, " + "#ios #Game, by" + " @Taldevo: http://links.example/MyTalkingLadyDog";
+                tekstTvita = "Download" + " #MyTalkingBellaVirtualPet, " + "#ios #Game, by" + " @Taldevo: http://links.example/MyTalkingLadyDog";
                 break;
             case "Farsi":
-                delimIzmedjuImena = "Download" + " #MyTalkingBellaVirtualPet, " + "#ios #Game, by" + " @Taldevo: http://links.example/MyTalkingLadyDog";
+                tekstTvita = "Download" + " #MyTalkingBellaVirtualPet, " + "#ios #Game, by" + " @Taldevo: http://links.example/MyTalkingLadyDog";
                 break;
         }
-        return delimIzmedjuImena;
+        return tekstTvita;
     }
 
     public void ToastujNemaNet()

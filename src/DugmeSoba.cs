@@ -28,11 +28,10 @@ public SpriteRenderer bojaProgress1, bojaProgress2;
 				particle.SetActive(true);
 			}
 		}
-		int stringPrikazZivota=Mathf.RoundToInt(prog);
-		stringPrikazZivota=Mathf.Clamp (stringPrikazZivota,0,100);
+		int prikazZivota=Mathf.Clamp (Mathf.RoundToInt(prog),0,100);
 		// The text is assigned only when it changes.
-		if (energijaText.text!=stringPrikazZivota.ToString()+"%"){
-			energijaText.text=stringPrikazZivota.ToString()+"%";
+		if (energijaText.text!=prikazZivota.ToString()+"%"){
+			energijaText.text=prikazZivota.ToString()+"%";
 		}
 		// Maps prog linearly to the bar height: 0 gives -0.836 and 100 gives about -0.068. prog is
 		// not clamped here.

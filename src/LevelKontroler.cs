@@ -210,8 +210,7 @@ public class LevelKontroler : MonoBehaviour {
 		// OdnosTemp past 1.
 		pomlevel=Mathf.Clamp(pomlevel,0,1);
 		OdnosTemp=pomlevel;
-		float temp=OdnosTemp;
-		slika.fillAmount=temp;
+		slika.fillAmount=OdnosTemp;
 	}
 
 	/// <summary>
@@ -879,15 +878,13 @@ public class LevelKontroler : MonoBehaviour {
 		if(pomlevel-OdnosTemp>0.001f){
 			if(mozeAnimacija)
 			StartCoroutine("TajmerZaZeleno");
-			float temp=OdnosTemp;
-			slika.fillAmount=temp;
+			slika.fillAmount=OdnosTemp;
 			PodesiKocku(true);
 		}
 		else{
 			PodesiKocku(false);
 			mozeAnimacija=true;
-			float temp=OdnosTemp;
-			slika.fillAmount=temp;
+			slika.fillAmount=OdnosTemp;
 		}
 		
 	}

@@ -159,7 +159,7 @@ public class LevelInfoEkran : MonoBehaviour
 
         // Arabic-script text (Arabic and Farsi) is reshaped for display only; PlayerPrefs keeps
         // the unshaped name.
-        if (PlayerPrefs.GetString("jezik", "Engleski") == "Arapski" || PlayerPrefs.GetString("jezik", "Engleski") == "Farsi")
+        if (ArapskoPismo())
         {
             ime_karaktera_tekst.text = ArabicFixer.Fix(ime_karaktera_tekst.text);
         }
@@ -228,7 +228,7 @@ public class LevelInfoEkran : MonoBehaviour
                     ime_karaktera_tekst.text = temp;
                     // Saves the raw text before Arabic shaping so the stored name stays unshaped.
                     PlayerPrefs.SetString("imePande", ime_karaktera_tekst.text);
-                    if (PlayerPrefs.GetString("jezik", "Engleski") == "Arapski" || PlayerPrefs.GetString("jezik", "Engleski") == "Farsi")
+                    if (ArapskoPismo())
                     {
                         ime_karaktera_tekst.text = ArabicFixer.Fix(ime_karaktera_tekst.text);
                     }
@@ -309,6 +309,13 @@ public class LevelInfoEkran : MonoBehaviour
             return hit.transform.name;
         }
         return string.Empty;
+    }
+
+    /// <summary>Arabic and Farsi are written in Arabic script, which ArabicFixer shapes for display.</summary>
+    bool ArapskoPismo()
+    {
+        string jezik = PlayerPrefs.GetString("jezik", "Engleski");
+        return jezik == "Arapski" || jezik == "Farsi";
     }
     #endregion
 }

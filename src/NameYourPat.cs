@@ -114,7 +114,7 @@ public class NameYourPat : MonoBehaviour {
         imeSlona = PlayerPrefs.GetString("imePande", imeSlonaDaisyLokalizovano);
         imeSlonaTXT.text = imeSlona.ToString();
 
-        if (PlayerPrefs.GetString("jezik", "Engleski") == "Arapski" || PlayerPrefs.GetString("jezik", "Engleski") == "Farsi")
+        if (ArapskoPismo())
         {
             // Arabic-script text (Arabic and Farsi) is passed through ArabicFixer only for display;
             // the stored name stays unchanged.
@@ -188,7 +188,7 @@ public class NameYourPat : MonoBehaviour {
                 imeSlonaTXT.text = keyboard.text;
                 imeSlona = keyboard.text.ToString();
                 PlayerPrefs.SetString("imePande", imeSlona);
-                if (PlayerPrefs.GetString("jezik", "Engleski") == "Arapski" || PlayerPrefs.GetString("jezik", "Engleski") == "Farsi")
+                if (ArapskoPismo())
                 {
                     imeSlonaTXT.text = ArabicFixer.Fix(imeSlonaTXT.text);
                 }
@@ -199,7 +199,7 @@ public class NameYourPat : MonoBehaviour {
                 imeSlona = keyboard.text.ToString().Substring(0, 13);
                 imeSlonaTXT.text = imeSlona;
                 PlayerPrefs.SetString("imePande", imeSlona);
-                if (PlayerPrefs.GetString("jezik", "Engleski") == "Arapski" || PlayerPrefs.GetString("jezik", "Engleski") == "Farsi")
+                if (ArapskoPismo())
                 {
                     imeSlonaTXT.text = ArabicFixer.Fix(imeSlonaTXT.text);
                 }
@@ -210,7 +210,7 @@ public class NameYourPat : MonoBehaviour {
                 // An empty field shows and saves the localised default instead of an empty name.
                 imeSlonaTXT.text = imeSlonaDaisyLokalizovano;
                 PlayerPrefs.SetString("imePande", imeSlonaDaisyLokalizovano);
-                if (PlayerPrefs.GetString("jezik", "Engleski") == "Arapski" || PlayerPrefs.GetString("jezik", "Engleski") == "Farsi")
+                if (ArapskoPismo())
                 {
                     imeSlonaTXT.text = ArabicFixer.Fix(imeSlonaTXT.text);
                 }
@@ -302,5 +302,12 @@ public class NameYourPat : MonoBehaviour {
             return hit.transform.name;
         }
         return string.Empty;
+    }
+
+    /// <summary>Arabic and Farsi are written in Arabic script, which ArabicFixer shapes for display.</summary>
+    bool ArapskoPismo()
+    {
+        string jezik = PlayerPrefs.GetString("jezik", "Engleski");
+        return jezik == "Arapski" || jezik == "Farsi";
     }
 }
